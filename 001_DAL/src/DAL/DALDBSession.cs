@@ -49,7 +49,7 @@ namespace DAL
         /// </summary>
         public void SaveOrUpdateCopy(object o)
         {
-            session.SaveOrUpdateCopy(o);
+            session.Merge(o);
         }
 
         public void Delete(object o)
@@ -202,7 +202,7 @@ namespace DAL
                     }
                 // RowCount replaces the entity result with a single integer, so the list holds one
                 // element unless the query returns nothing.
-                criteria.SetProjection(NHibernate.Expression.Projections.RowCount());
+                criteria.SetProjection(NHibernate.Criterion.Projections.RowCount());
                 FlushMode fps = session.FlushMode;
                 session.FlushMode = NHibernate.FlushMode.Never; //do not flush
                 IList data = criteria.List();
@@ -243,24 +243,24 @@ namespace DAL
             switch (ex.Op)
             {
                 case enumConditionExpressionOp.Equal:
-                    oCriteria.Add(NHibernate.Expression.Expression.Eq(ex.PropertyName, ex.PropertyValue));
+                    oCriteria.Add(NHibernate.Criterion.Expression.Eq(ex.PropertyName, ex.PropertyValue));
                     break;
                 case enumConditionExpressionOp.Like:
                     // MatchMode.Anywhere matches the value at any position, as %value%, so "abc"
                     // matches "xabcx". PropertyValue must be non-null because ToString is called
                     // on it.
-                    oCriteria.Add(NHibernate.Expression.Expression.Like(ex.PropertyName, ex.PropertyValue.ToString(), NHibernate.Expression.MatchMode.Anywhere));
+                    oCriteria.Add(NHibernate.Criterion.Expression.Like(ex.PropertyName, ex.PropertyValue.ToString(), NHibernate.Criterion.MatchMode.Anywhere));
                     break;
                 case enumConditionExpressionOp.LE:
-                    oCriteria.Add(NHibernate.Expression.Expression.Le(ex.PropertyName, ex.PropertyValue));
+                    oCriteria.Add(NHibernate.Criterion.Expression.Le(ex.PropertyName, ex.PropertyValue));
                     break;
                 case enumConditionExpressionOp.GE:
-                    oCriteria.Add(NHibernate.Expression.Expression.Ge(ex.PropertyName, ex.PropertyValue));
+                    oCriteria.Add(NHibernate.Criterion.Expression.Ge(ex.PropertyName, ex.PropertyValue));
                     break;
                 case enumConditionExpressionOp.IN:
                     // PropertyValue must be an ICollection; any other type becomes null through
                     // the as-cast.
-                    oCriteria.Add(NHibernate.Expression.Expression.In(ex.PropertyName, ex.PropertyValue as System.Collections.ICollection));
+                    oCriteria.Add(NHibernate.Criterion.Expression.In(ex.PropertyName, ex.PropertyValue as System.Collections.ICollection));
                     break;
             }
 
@@ -332,7 +332,7 @@ namespace DAL
                 // While a local transaction is open on the connection, SqlClient rejects commands
                 // not attached to it, so each command is enlisted.
                 if (tran != null)
-                    tran.Enlist(nameCommand);
+                    tran.Enlist((System.Data.Common.DbCommand)nameCommand);
                 object quotedTableName = nameCommand.ExecuteScalar();
                 // object_id yields NULL for an unknown name, and quotename passes it through as
                 // DBNull.
@@ -342,7 +342,7 @@ namespace DAL
                 string strSQL = "select count(*) from " + (string)quotedTableName;
                 command.CommandText = strSQL;
                 if (tran != null)
-                    tran.Enlist(command);
+                    tran.Enlist((System.Data.Common.DbCommand)command);
                 try
                 {
                     // count(*) returns int. A table with more than int.MaxValue rows makes the
@@ -385,7 +385,7 @@ namespace DAL
                 nameParameter.Value = (object)strTableName ?? DBNull.Value;
                 command.Parameters.Add(nameParameter);
                 if (tran != null)
-                    tran.Enlist(command);
+                    tran.Enlist((System.Data.Common.DbCommand)command);
                 try
                 {
                     int count = (int)command.ExecuteScalar();
@@ -570,7 +570,7 @@ namespace DAL
                 else
                 {
                     if (tran != null)
-                        tran.Enlist(command);
+                        tran.Enlist((System.Data.Common.DbCommand)command);
                 }
                 command.CommandText = query;
                 try
@@ -629,7 +629,7 @@ namespace DAL
                 else
                 {
                     if (tran != null)
-                        tran.Enlist(command);
+                        tran.Enlist((System.Data.Common.DbCommand)command);
                 }
                 command.CommandText = query;
 
@@ -723,7 +723,7 @@ namespace DAL
                 IDbCommand command = this.session.Connection.CreateCommand();
                 command.CommandText = strQuery;
                 if (tran != null)
-                    tran.Enlist(command);
+                    tran.Enlist((System.Data.Common.DbCommand)command);
                 try
                 {
                     command.ExecuteNonQuery();

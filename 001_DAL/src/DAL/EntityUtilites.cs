@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Text;
 using System.Data;
-using Utilities.Util;
 
 using DAL.Entity;
 

@@ -9,7 +9,7 @@ namespace DAL.Entity
 	/// A class representation of the DATATABLE database object.
 	/// </summary>
 	[Serializable]
-	public class DataTables :IComparable
+	public partial class DataTables :IComparable
 	{
 		#region Private Members
 		protected int _id;

@@ -10,7 +10,7 @@ namespace DAL.Entity
     /// </summary>
 
     [Serializable()]
-    public class RTSheet : System.IComparable
+    public partial class RTSheet : System.IComparable
     {
         #region Declarations
         protected int _id = 0;
@@ -268,6 +268,12 @@ namespace DAL.Entity
                     break;
 				case "Dbcn":
                     result = Dbcn.CompareTo(((RTSheet)obj).Dbcn);
+                    break;
+				case "DbisExplan":
+                    result = DbisExplan.CompareTo(((RTSheet)obj).DbisExplan);
+                    break;
+				case "DbSIndex":
+                    result = DbSIndex.CompareTo(((RTSheet)obj).DbSIndex);
                     break;
 				 default:
                     result = Id.CompareTo(((RTSheet)obj).Id);

@@ -3,7 +3,6 @@ using NHibernate;
 using NHibernate.Criterion;
 using DAL.Util;
 using DAL.Entity;
-using Microsoft.VisualStudio.TestTools.UnitTesting;
 
 namespace DAL.Entity
 {

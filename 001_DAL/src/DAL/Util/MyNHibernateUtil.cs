@@ -18,7 +18,7 @@ namespace DAL.Util
     /// </summary>
     public class MyNHibernateUtil
     {
-        private static Configuration cfg;///NHibernate配置
+        private static NHibernate.Cfg.Configuration cfg;///NHibernate配置
         private static ISessionFactory sessionFactory;///Session工厂实例
         private static ISession currentSession;///当前Session
 
@@ -68,10 +68,10 @@ namespace DAL.Util
             // earlier values.
             try
             {
-                cfg = new Configuration();
+                cfg = new NHibernate.Cfg.Configuration();
                 cfg.SetProperty("hibernate.connection.provider", "NHibernate.Connection.DriverConnectionProvider");
-                cfg.SetProperty("hibernate.dialect", "NHibernate.Dialect.MsSql2000Dialect");
-                cfg.SetProperty("hibernate.connection.driver_class", "NHibernate.Driver.SqlClientDriver");
+                cfg.SetProperty("hibernate.dialect", DataBaseAlias.getSetting("hibernate.dialect", "NHibernate.Dialect.MsSql2000Dialect"));
+                cfg.SetProperty("hibernate.connection.driver_class", DataBaseAlias.getSetting("hibernate.connection.driver_class", "NHibernate.Driver.SqlClientDriver"));
                 // A null or empty argument falls back to the built-in connection string below.
                 if ((strConnection!=null)&&(!strConnection.Equals("")))
                     cfg.SetProperty("hibernate.connection.connection_string", strConnection);
@@ -96,7 +96,8 @@ namespace DAL.Util
 		/// </summary>
 		public static ISession getCurrentSession()
 		{            
-			if(currentSession == null)
+			// A session closed by closeSession is replaced by a new one.
+			if(currentSession == null || !currentSession.IsOpen)
 				currentSession = sessionFactory.OpenSession();
 			return currentSession;
 		}
