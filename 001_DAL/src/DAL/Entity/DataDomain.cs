@@ -11,6 +11,14 @@ namespace DAL.Entity
 /// </summary>
 public class DataDomain : IComparable
 {
+	/// <summary>
+	/// 基础类型，按其整数值存入DbBaseType（1为数字）
+	/// </summary>
+	public enum BaseType
+	{
+		INTEGER = 1
+	}
+
 	#region constructor
 
 	/// <summary>

@@ -43,9 +43,9 @@ namespace DAL.Util
             }
             else
             {
-                if ((cfg.GetProperty("hibernate.connection.connection_string") != null) && (cfg.GetProperty("hibernate.connection.connection_string") !=""))
+                if ((cfg.GetProperty("connection.connection_string") != null) && (cfg.GetProperty("connection.connection_string") !=""))
                 {
-                    if (!cfg.GetProperty("hibernate.connection.connection_string").Equals(aliasConnection))
+                    if (!cfg.GetProperty("connection.connection_string").Equals(aliasConnection))
                     {
                         CreateNewConnection(aliasConnection);
                     }
@@ -69,14 +69,14 @@ namespace DAL.Util
             try
             {
                 cfg = new NHibernate.Cfg.Configuration();
-                cfg.SetProperty("hibernate.connection.provider", "NHibernate.Connection.DriverConnectionProvider");
-                cfg.SetProperty("hibernate.dialect", DataBaseAlias.getSetting("hibernate.dialect", "NHibernate.Dialect.MsSql2000Dialect"));
-                cfg.SetProperty("hibernate.connection.driver_class", DataBaseAlias.getSetting("hibernate.connection.driver_class", "NHibernate.Driver.SqlClientDriver"));
+                cfg.SetProperty("connection.provider", "NHibernate.Connection.DriverConnectionProvider");
+                cfg.SetProperty("dialect", DataBaseAlias.getSetting("dialect", "NHibernate.Dialect.MsSql2000Dialect"));
+                cfg.SetProperty("connection.driver_class", DataBaseAlias.getSetting("connection.driver_class", "NHibernate.Driver.SqlClientDriver"));
                 // A null or empty argument falls back to the built-in connection string below.
                 if ((strConnection!=null)&&(!strConnection.Equals("")))
-                    cfg.SetProperty("hibernate.connection.connection_string", strConnection);
+                    cfg.SetProperty("connection.connection_string", strConnection);
                 else
-                    cfg.SetProperty("hibernate.connection.connection_string", "Data Source=db-host.example;Initial Catalog=DESampleDB;Integrated Security=False;Pooling=False;user=sa;pwd=YOUR_PASSWORD");
+                    cfg.SetProperty("connection.connection_string", "Data Source=db-host.example;Initial Catalog=DESampleDB;Integrated Security=False;Pooling=False;user=sa;pwd=YOUR_PASSWORD");
 
                 // Mappings are read from the DAL assembly, and this must happen before
                 // BuildSessionFactory.
