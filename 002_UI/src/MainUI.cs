@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using BO;
 using DAL;
 using System.Data.SqlClient;
-using ComponentFactory.Krypton.Toolkit;
 
 
 

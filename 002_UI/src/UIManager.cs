@@ -14,6 +14,7 @@ using UI.Template;
 using UI.Framework;
 using UI.Workflow;
 using BO.Auth;
+using DAL.Entity;
 
 namespace UI
 {

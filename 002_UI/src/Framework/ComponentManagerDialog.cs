@@ -2,7 +2,6 @@ using System.Windows.Forms;
 using Utilities;
 using DAL.Entity;
 using System.Drawing.Printing;
-using WorkflowDesignerControl;
 using BO;
 using DAL;
 

@@ -1,8 +1,4 @@
 using UI;
-using UI.WorkFlow;
-using WorkflowDesigner;
-using System.Workflow.Activities;
-using System.Workflow.Activities.Rules;
 using System.Threading;
 using System.Windows.Forms;
 using BO.Template;

@@ -1,9 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Workflow.ComponentModel;
-using System.Workflow.ComponentModel.Compiler;
-using System.Workflow.ComponentModel.Design;
-using System.Workflow.ComponentModel.Serialization;
 using System.Workflow.Runtime;
 using System.Workflow.Runtime.Hosting;
 using System.Workflow.Runtime.Tracking;
