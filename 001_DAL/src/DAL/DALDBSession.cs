@@ -345,9 +345,9 @@ namespace DAL
                     tran.Enlist((System.Data.Common.DbCommand)command);
                 try
                 {
-                    // count(*) returns int. A table with more than int.MaxValue rows makes the
-                    // server raise an overflow error instead.
-                    count = (int)command.ExecuteScalar();
+                    // count(*) comes back as int or bigint depending on the server and is
+                    // converted to int.
+                    count = Convert.ToInt32(command.ExecuteScalar());
                     if (!oldDbName.Equals(strDBName))
                         this.session.Connection.ChangeDatabase(oldDbName);
                 }
@@ -388,7 +388,7 @@ namespace DAL
                     tran.Enlist((System.Data.Common.DbCommand)command);
                 try
                 {
-                    int count = (int)command.ExecuteScalar();
+                    int count = Convert.ToInt32(command.ExecuteScalar());
                     if (!oldDbName.Equals(strDBName))
                         this.session.Connection.ChangeDatabase(oldDbName);
                     if (count > 0)
@@ -442,7 +442,7 @@ namespace DAL
                     {
                         Hashtable htRecord;
                         int count = records.FieldCount;
-                        htRecord = new Hashtable();
+                        htRecord = new Hashtable(StringComparer.OrdinalIgnoreCase);
                         for (int i = 0; i < count; i++)
                         {
                             // Hashtable.Add throws on a repeated key, so when two columns share a
@@ -517,7 +517,7 @@ namespace DAL
                     {
                         Hashtable htRecord;
                         int count = records.FieldCount;
-                        htRecord = new Hashtable();
+                        htRecord = new Hashtable(StringComparer.OrdinalIgnoreCase);
                         for (int i = 0; i < count; i++)
                         {
                             bool bExist = false;
@@ -582,7 +582,7 @@ namespace DAL
                         {
                             Hashtable htRecord;
                             int count = records.FieldCount;
-                            htRecord = new Hashtable();
+                            htRecord = new Hashtable(StringComparer.OrdinalIgnoreCase);
                             for (int i = 0; i < count; i++)
                             {
                                 // There is no duplicate-name guard here. A repeated column name
@@ -641,7 +641,7 @@ namespace DAL
                     {
                         Hashtable htRecord;
                         int count = records.FieldCount;
-                        htRecord = new Hashtable();
+                        htRecord = new Hashtable(StringComparer.OrdinalIgnoreCase);
                         for (int i = 0; i < count; i++)
                         {
                             htRecord.Add(records.GetName(i), records.GetValue(i));

@@ -213,7 +213,7 @@ namespace DAL
         {
             DALDBSession dbSession = m_dbSession;
 
-            string strQuerySQL ="select distinct re from RepCas rc,rc.repTmp.report re,re.RepAcls.elements acl,acl.job.Users.elements u where "
+            string strQuerySQL ="select distinct re from RepCas rc join rc.repTmp rt join rt.report re join re.RepAcls acl join acl.job aj join aj.Users u where "
                 +" ((rc.DbFillUser=" + uid + ") or("
                 + "u.Id=" + uid + "  and acl.DbauthType=2) or (re.DbCreater=" + uid +")) and re.DbQryOnly=0";    
 
@@ -509,7 +509,7 @@ namespace DAL
         public IList getDataFildsByDtName(string DtName)
         {
             DALDBSession dbSession = m_dbSession;
-            string strQuerySQL = "select df from DataField df,df.DataTables dt where dt.DbDTName='" + EscapeHqlString(DtName) + "'";
+            string strQuerySQL = "select df from DataField df join df.DataTables dt where dt.DbDTName='" + EscapeHqlString(DtName) + "'";
             try
             {
                 IList oRecordSet = dbSession.Query(strQuerySQL);
@@ -656,7 +656,7 @@ namespace DAL
         public IList getStdFld()
         {
             DALDBSession dbSession = m_dbSession;
-            string strQuerySQL = "select from StdFld ";
+            string strQuerySQL = "from StdFld ";
             try
             {
                 IList oRecordSet = dbSession.Query(strQuerySQL);
@@ -747,7 +747,7 @@ namespace DAL
         public IList getExistTemplateDataByUserID(int iUserID)
         {
             DALDBSession dbSession = m_dbSession;
-            string strQuerySQL = "select rc from RepCas rc,rc.repTmp.report re where rc.DbFillUser ='"
+            string strQuerySQL = "select rc from RepCas rc join rc.repTmp rt join rt.report re where rc.DbFillUser ='"
                 + iUserID + "' and (re.DbFillerCanModify=1 or re.DbFillerCanDelete=1)";
             try
             {
@@ -1401,7 +1401,7 @@ namespace DAL
         public IList getEnableFieldsByJobandTempId(int jobId, string TempId)
         {
             DALDBSession dbSession = m_dbSession;
-            string strQuerySQL = "select aa.EnabledFields from ActivityJob ajb,ajb.ActivityTask aa,aa.WorkflowTemplate wt where ajb.Id="
+            string strQuerySQL = "select aa.EnabledFields from ActivityJob ajb join ajb.ActivityTask aa join aa.WorkflowTemplate wt where ajb.Id="
                 + jobId + " and wt.Id='" + EscapeHqlString(TempId) + "'";
             try
             {
@@ -2724,7 +2724,7 @@ namespace DAL
             DALDBSession dbSession = m_dbSession;
             try
             {
-                IList varcount = dbSession.Query("SELECT COUNT(ti) FROM TaskInfo ti,ActivityJob aj,User u,u.Jobs.elements uj"
+                IList varcount = dbSession.Query("SELECT COUNT(ti) FROM TaskInfo ti,ActivityJob aj,User u join u.Jobs uj"
                     + " WHERE ti.TaskStatus='Ready' AND ti.ActivityTask=aj.ActivityTask AND aj.Department.Id=uj.DbDeptId AND aj.Role.Id=uj.DbroleId AND u.Id=" + uid);
                 return varcount != null && varcount.Count>0 ? System.Convert.ToInt32(varcount[0]) : 0;
             }
@@ -2743,7 +2743,7 @@ namespace DAL
             DALDBSession dbSession = m_dbSession;
             try
             {
-                IList temp = dbSession.Query("SELECT DISTINCT ti FROM TaskInfo ti,ActivityJob aj,User u,u.Jobs.elements uj "
+                IList temp = dbSession.Query("SELECT DISTINCT ti FROM TaskInfo ti,ActivityJob aj,User u join u.Jobs uj "
                     + "WHERE ti.ActivityTask=aj.ActivityTask AND (aj.Department.Id=uj.DbDeptId AND aj.Role.Id=uj.DbroleId) AND u.Id=" 
                     + uid + " AND ti.Workflow.RecordId='"+EscapeHqlString(repid)+"' AND ti.Workflow.WorkflowTemplate.Id='"+EscapeHqlString(tempid)+"' "
                     + "ORDER BY ti.Id DESC");
@@ -2769,7 +2769,7 @@ namespace DAL
             DALDBSession dbSession = m_dbSession;
             try
             {
-                IList temp = dbSession.Query("SELECT DISTINCT ti FROM TaskInfo ti,ActivityJob aj,User u,u.Jobs.elements uj "
+                IList temp = dbSession.Query("SELECT DISTINCT ti FROM TaskInfo ti,ActivityJob aj,User u join u.Jobs uj "
                     + "WHERE ti.TaskStatus='Ready' AND ti.ActivityTask=aj.ActivityTask AND aj.Department.Id=uj.DbDeptId AND aj.Role.Id=uj.DbroleId AND u.Id="
                     + uid + " AND ti.Workflow.RecordId='" + EscapeHqlString(repid) + "' AND ti.Workflow.WorkflowTemplate.Id='" + EscapeHqlString(tempid) + "' "
                     + "ORDER BY ti.Id DESC");
@@ -2789,7 +2789,7 @@ namespace DAL
             DALDBSession dbSession = m_dbSession;
             try
             {
-                IList temp = dbSession.Query("SELECT DISTINCT ti FROM TaskInfo ti,ActivityJob aj,User u,u.Jobs.elements uj WHERE ti.TaskStatus='Ready' AND "
+                IList temp = dbSession.Query("SELECT DISTINCT ti FROM TaskInfo ti,ActivityJob aj,User u join u.Jobs uj WHERE ti.TaskStatus='Ready' AND "
                     + "ti.ActivityTask=aj.ActivityTask AND aj.Department.Id=uj.DbDeptId AND aj.Role.Id=uj.DbroleId AND u.Id=" + uid + " ORDER BY ti.Id DESC", start, count);
                 return temp;
             }
@@ -3059,7 +3059,7 @@ namespace DAL
             DALDBSession dbSession = m_dbSession;
             try
             {
-                IList temp = dbSession.Query("select at from ActivityTask at,ActivityJob aj, User u,u.Jobs.elements uj where at.ActivityGuid='" + 
+                IList temp = dbSession.Query("select at from ActivityTask at,ActivityJob aj, User u join u.Jobs uj where at.ActivityGuid='" + 
                     activityGuid + "' and aj.ActivityTask=at and ((aj.Department.Id = uj.DbDeptId and aj.Role.Id = uj.DbroleId) and u.Id=" + uid + ")");
                 if (temp != null && temp.Count > 0)
                 {
@@ -3274,7 +3274,7 @@ namespace DAL
                 string strQuerySQL = string.Empty;
                 if (taskId == 0)
                 {
-                    strQuerySQL = "SELECT ak.EnabledFields FROM ActivityTask ak,ak.ActivityJobs.elements aj,User u,u.Jobs.elements uj WHERE "
+                    strQuerySQL = "SELECT ak.EnabledFields FROM ActivityTask ak join ak.ActivityJobs aj,User u join u.Jobs uj WHERE "
                         + "ak.WorkflowTemplate.Id='" + EscapeHqlString(strTemplateID) + "' AND aj.Department.Id=uj.DbDeptId AND aj.Role.Id=uj.DbroleId AND u.Id="
                         + iUserID + " ORDER BY ak.Id";
                 }
@@ -3341,7 +3341,7 @@ namespace DAL
             DALDBSession dbSession = m_dbSession;
             try
             {
-                string strQuerySQL = "select distinct ti from WorkflowItem wi ,wi.WorkflowTaskInfos.elements ti, ti.ActivityTask at,at.ActivityJobs.elements aj,User u,u.Jobs.elements uj "
+                string strQuerySQL = "select distinct ti from WorkflowItem wi join wi.WorkflowTaskInfos ti join ti.ActivityTask at join at.ActivityJobs aj,User u join u.Jobs uj "
                     + "where wi.InstanceId='" + instanceId + "' and ((ti.ReservedBy ='" + iUserID
                     + "' and ti.TaskStatus ='Reserved') or  "
                     + "(ti.TaskStatus ='Ready' and  (aj.Department.Id=uj.DbDeptId and aj.Role.Id=uj.DbroleId) and u.Id=" + iUserID +

@@ -143,7 +143,7 @@ namespace DAL.Entity
 				// just causes a fresh empty list on the next read.
 				if (_activityJobs == null)
 				{
-					_activityJobs = new ArrayList();
+					_activityJobs = new System.Collections.Generic.List<ActivityJob>();
 				}	
 				return _activityJobs;
 			}
@@ -162,7 +162,7 @@ namespace DAL.Entity
 			{
 				if (_activityUsers == null)
 				{
-					_activityUsers = new ArrayList();
+					_activityUsers = new System.Collections.Generic.List<ActivityUser>();
 				}	
 				return _activityUsers;
 			}

@@ -142,7 +142,7 @@ namespace DAL.Entity
 				// checking for null.
 				if (_workflowTaskInfos == null)
 				{
-					_workflowTaskInfos = new ArrayList();
+					_workflowTaskInfos = new List<TaskInfo>();
 				}
 				return _workflowTaskInfos;
 			}

@@ -152,7 +152,7 @@ namespace DAL.Entity
                 // the next read replaces it with an empty list.
                 if (_activityTasks == null)
                 {
-                    _activityTasks = new ArrayList();
+                    _activityTasks = new List<ActivityTask>();
                 }
                 return _activityTasks;
             }
@@ -168,7 +168,7 @@ namespace DAL.Entity
             {
                 if (_workflowJobs == null)
                 {
-                    _workflowJobs = new ArrayList();
+                    _workflowJobs = new List<WorkflowJob>();
                 }
                 return _workflowJobs;
             }

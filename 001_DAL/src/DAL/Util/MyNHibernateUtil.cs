@@ -107,7 +107,9 @@ namespace DAL.Util
         /// </summary>
 		public static void closeSession(ISession session) 
 		{
-            session.Close();
+            // Releasing a session that is already closed does nothing.
+            if (session.IsOpen)
+                session.Close();
 		}
 
 		/// <summary>
