@@ -569,6 +569,8 @@ create function object_name(oid) returns text
 create function object_schema_name(oid) returns text
   language sql stable as 'select n.nspname::text from pg_class c join pg_namespace n on n.oid = c.relnamespace where c.oid = $1';
 create operator + (leftarg = text, rightarg = text, function = textcat);
+-- SQL Server's datetime, the inner type of date data types (frmDefineDataType).
+create domain datetime as timestamp;
 create view sysobjects as
   select c.relname::text as name, c.oid as id
   from pg_class c join pg_namespace n on n.oid = c.relnamespace
