@@ -22,36 +22,42 @@ namespace UI.Workflow
         private EntityUtilites m_oEntityUtilites = EntityUtilites.getInstance();
         private string m_strTemplateID;
         private WorkflowTemplate m_oWorkflow;
-        private List<Department> m_listDepartment = new List<Department>();
-        private List<Role> m_listRole = new List<Role>();
         private TextBox txtName;
         private DataGridView dgvSteps;
+        private ComboBox cboDept;
+        private ComboBox cboRole;
 
         public FrmWorkflow()
         {
             this.Text = "工作流设计";
+            this.FormBorderStyle = FormBorderStyle.FixedDialog;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
             this.StartPosition = FormStartPosition.CenterParent;
             this.ClientSize = new Size(560, 340);
-            foreach (Department d in m_oEntityUtilites.getDepartment(null))
-                m_listDepartment.Add(d);
-            foreach (Role r in m_oEntityUtilites.getRoles())
-                m_listRole.Add(r);
-
             txtName = new TextBox { Location = new Point(85, 12), Width = 370 };
-            dgvSteps = new DataGridView { Location = new Point(12, 42), Size = new Size(443, 286), AllowUserToAddRows = false, RowHeadersVisible = false, SelectionMode = DataGridViewSelectionMode.FullRowSelect, MultiSelect = false };
-            dgvSteps.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            dgvSteps = new DataGridView { Location = new Point(12, 42), Size = new Size(443, 250), AllowUserToAddRows = false, RowHeadersVisible = false, SelectionMode = DataGridViewSelectionMode.FullRowSelect, MultiSelect = false };
             dgvSteps.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "步骤名称", MaxInputLength = 50, Width = 160 });
-            dgvSteps.Columns.Add(new DataGridViewComboBoxColumn { HeaderText = "部门", DataSource = m_listDepartment, DisplayMember = "DbDeptName", ValueMember = "Id", Width = 140 });
-            dgvSteps.Columns.Add(new DataGridViewComboBoxColumn { HeaderText = "角色", DataSource = m_listRole, DisplayMember = "DbroleName", ValueMember = "Id", Width = 140 });
-            dgvSteps.CellFormatting += new DataGridViewCellFormattingEventHandler(dgvSteps_CellFormatting);
+            // 岗位列只显示名称，部门、角色本身放在单元格的Tag中，由下面的下拉框选择
+            dgvSteps.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "部门", ReadOnly = true, Width = 140 });
+            dgvSteps.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "角色", ReadOnly = true, Width = 140 });
+            dgvSteps.CurrentCellChanged += new EventHandler(dgvSteps_CurrentCellChanged);
+            cboDept = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, DisplayMember = "DbFullName", Location = new Point(55, 305), Width = 170, Enabled = false };
+            cboRole = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, DisplayMember = "DbroleName", Location = new Point(285, 305), Width = 170, Enabled = false };
+            cboDept.Items.AddRange(new ArrayList(m_oEntityUtilites.getDepartment(null)).ToArray());
+            cboRole.Items.AddRange(new ArrayList(m_oEntityUtilites.getRoles()).ToArray());
+            cboDept.SelectionChangeCommitted += new EventHandler(cboJob_SelectionChangeCommitted);
+            cboRole.SelectionChangeCommitted += new EventHandler(cboJob_SelectionChangeCommitted);
             this.Controls.Add(new Label { Text = "流程名称：", Location = new Point(12, 15), AutoSize = true });
-            this.Controls.AddRange(new Control[] { txtName, dgvSteps });
+            this.Controls.Add(new Label { Text = "部门：", Location = new Point(12, 308), AutoSize = true });
+            this.Controls.Add(new Label { Text = "角色：", Location = new Point(242, 308), AutoSize = true });
+            this.Controls.AddRange(new Control[] { txtName, dgvSteps, cboDept, cboRole });
 
             string[] texts = { "添加(&A)", "删除(&D)", "上移(&U)", "下移(&N)", "保存(&S)", "取消(&C)" };
             EventHandler[] handlers = { btnAdd_Click, btnRemove_Click, btnUp_Click, btnDown_Click, btnSave_Click, null };
             for (int i = 0; i < texts.Length; i++)
             {
-                Button btn = new Button { Text = texts[i], Location = new Point(470, 42 + i * 32 + (i >= 4 ? 20 : 0)), Anchor = AnchorStyles.Top | AnchorStyles.Right };
+                Button btn = new Button { Text = texts[i], Location = new Point(470, 42 + i * 32 + (i >= 4 ? 20 : 0)) };
                 if (handlers[i] != null)
                     btn.Click += handlers[i];
                 else
@@ -94,25 +100,34 @@ namespace UI.Workflow
                     if (task.ActivityJobs.Count > 0)
                     {
                         ActivityJob job = (ActivityJob)task.ActivityJobs[0];
-                        dgvSteps.Rows[i].Cells[1].Value = job.Department.Id;
-                        dgvSteps.Rows[i].Cells[2].Value = job.Role.Id;
+                        SetJobCell(dgvSteps.Rows[i].Cells[1], job.Department, job.Department.DbFullName);
+                        SetJobCell(dgvSteps.Rows[i].Cells[2], job.Role, job.Role.DbroleName);
                     }
                 }
             }
         }
 
-        /// <summary>
-        /// 部门、角色列显示名称（Mono的下拉列不按DisplayMember显示）
-        /// </summary>
-        private void dgvSteps_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        private void SetJobCell(DataGridViewCell cell, object oValue, string strName)
         {
-            if (e.ColumnIndex == 1 && e.Value != null)
-                e.Value = m_listDepartment.Find(d => d.Id == (string)e.Value).DbDeptName;
-            else if (e.ColumnIndex == 2 && e.Value != null)
-                e.Value = m_listRole.Find(r => r.Id == (int)e.Value).DbroleName;
-            else
-                return;
-            e.FormattingApplied = true;
+            cell.Tag = oValue;
+            cell.Value = strName;
+        }
+
+        /// <summary>
+        /// 下拉框显示当前步骤的部门、角色
+        /// </summary>
+        private void dgvSteps_CurrentCellChanged(object sender, EventArgs e)
+        {
+            DataGridViewRow row = dgvSteps.CurrentRow;
+            cboDept.Enabled = cboRole.Enabled = row != null;
+            cboDept.SelectedItem = row == null ? null : row.Cells[1].Tag;
+            cboRole.SelectedItem = row == null ? null : row.Cells[2].Tag;
+        }
+
+        private void cboJob_SelectionChangeCommitted(object sender, EventArgs e)
+        {
+            ComboBox cbo = (ComboBox)sender;
+            SetJobCell(dgvSteps.CurrentRow.Cells[cbo == cboDept ? 1 : 2], cbo.SelectedItem, cbo.GetItemText(cbo.SelectedItem));
         }
 
         private void btnAdd_Click(object sender, EventArgs e)
@@ -158,7 +173,7 @@ namespace UI.Workflow
             dgvSteps.EndEdit();
             foreach (DataGridViewRow row in dgvSteps.Rows)
             {
-                if (string.IsNullOrEmpty(row.Cells[0].Value as string) || row.Cells[1].Value == null || row.Cells[2].Value == null)
+                if (string.IsNullOrEmpty(row.Cells[0].Value as string) || row.Cells[1].Tag == null || row.Cells[2].Tag == null)
                 {
                     MessageBox.Show(this, "每个步骤都要填写名称并选择部门和角色", "提示消息");
                     return;
@@ -199,8 +214,8 @@ namespace UI.Workflow
                     task.AddActivityJob(new ActivityJob());
                 task.TaskName = (string)row.Cells[0].Value;
                 ActivityJob job = (ActivityJob)task.ActivityJobs[0];
-                job.Department = m_listDepartment.Find(d => d.Id == (string)row.Cells[1].Value);
-                job.Role = m_listRole.Find(r => r.Id == (int)row.Cells[2].Value);
+                job.Department = (Department)row.Cells[1].Tag;
+                job.Role = (Role)row.Cells[2].Tag;
                 XmlElement step = doc.CreateElement("Step");
                 step.SetAttribute("ActivityGuid", task.ActivityGuid.ToString());
                 doc.DocumentElement.AppendChild(step);
