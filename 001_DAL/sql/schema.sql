@@ -576,8 +576,8 @@ create view sysobjects as
   from pg_class c join pg_namespace n on n.oid = c.relnamespace
   where n.nspname not in ('pg_catalog', 'information_schema', 'pg_toast');
 
--- Roles of SystemRole (Entity/SystemRole.cs), one department, the report owners' job in it, and
--- the first login user admin / admin holding that job.
+-- Roles of SystemRole (Entity/SystemRole.cs), one department, the report owners' and report
+-- designers' jobs in it, and the first login user admin / admin holding both jobs.
 insert into roles (db_roleId, db_roleName, db_roleDesc, db_builtIn) values
   (2, '系统管理员', '系统管理员', 1),
   (3, '报表设计者', '报表设计者', 1),
@@ -585,11 +585,12 @@ insert into roles (db_roleId, db_roleName, db_roleDesc, db_builtIn) values
 insert into departments (db_DeptId, db_DeptName, db_SuperDept, db_Path, db_FullName, db_isOrg, db_isOuter) values
   ('1', '总部', '', '1', '总部', 1, 0);
 insert into jobs (db_jobId, db_DeptId, db_roleId, db_jobName) values
-  (1, '1', 4, '报表所有者');
+  (1, '1', 4, '报表所有者'),
+  (2, '1', 3, '报表设计者');
 insert into users (db_UserId, db_UserName, db_UserLogin, db_UserPwd, db_DeptId, db_isAbstract, db_isRole,
                    db_useSms, db_useKey, db_defaultWin, db_moveDirect, db_accState, db_lgts, db_uType, db_isOuter) values
   (1, '管理员', 'admin', 'admin', '1', 0, 0, 0, 0, 0, 0, 0, 0, 0, 0);
-insert into userJob (db_jobId, db_UserId) values (1, 1);
+insert into userJob (db_jobId, db_UserId) values (1, 1), (2, 1);
 select setval(pg_get_serial_sequence('roles', 'db_roleid'), 4);
-select setval(pg_get_serial_sequence('jobs', 'db_jobid'), 1);
+select setval(pg_get_serial_sequence('jobs', 'db_jobid'), 2);
 select setval(pg_get_serial_sequence('users', 'db_userid'), 1);

@@ -4,6 +4,8 @@ using DAL;
 using DAL.Entity;
 using Utilities;
 
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Tests")]
+
 namespace UI
 {
     static class Program

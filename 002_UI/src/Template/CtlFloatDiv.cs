@@ -273,6 +273,7 @@ namespace UI.Template
         private static string GetTempFilePath(string fileName)
         {
             string baseDir = Path.GetFullPath(Path.Combine(Application.StartupPath, "TempExcelFile"));
+            Directory.CreateDirectory(baseDir);
             string fullPath = Path.GetFullPath(Path.Combine(baseDir, Path.GetFileName(fileName ?? string.Empty)));
             if (!fullPath.StartsWith(baseDir.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase))
             {

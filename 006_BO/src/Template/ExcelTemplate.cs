@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Drawing;
 using DAL;
 using DAL.Entity;
 using Utilities;
@@ -225,6 +226,21 @@ namespace BO.Template
         public IList<ExcelTempDefItem> getDefItemListDataTable(string strTableName)
         {
             return ExcelTempDefItem.getDefItemInTableByTableName(strTableName, ConvertArrayListToIList());
+        }
+
+        /// <summary>
+        /// 区域左上角单元格所在的定义项，没有时为null
+        /// </summary>
+        public ExcelTempDefItem getDefItemByPosition(ExcelPositionInfo oPosition)
+        {
+            int iRow = oPosition.getStartRowPostion(), iColumn = oPosition.getStartColumnPostion();
+            foreach (ExcelTempDefItem item in m_alDefItemList)
+            {
+                Rectangle rect = item.ExcelPositionInfo.Position;
+                if (item.ExcelPositionInfo.SheetName.Equals(oPosition.SheetName) && rect.Left <= iColumn && iColumn <= rect.Right && rect.Top <= iRow && iRow <= rect.Bottom)
+                    return item;
+            }
+            return null;
         }
 
         /// <summary>

@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
 using CommonInterface;
+using DAL.Entity;
 using ExcelStandIn;
 
 namespace BO.Template
@@ -32,6 +33,10 @@ namespace BO.Template
         /// 已标示的区域
         /// </summary>
         private List<ExcelPositionInfo> m_ilHighLighted = new List<ExcelPositionInfo>();
+        /// <summary>
+        /// 填报模式下的填报记录，尚未保存时为null
+        /// </summary>
+        private RepCas m_oTemplateData;
 
         internal TemplateStrategy_Excel(ExcelTemplate oTemplate, bool bDataMode, IUserInput oUserInput)
         {
@@ -64,6 +69,52 @@ namespace BO.Template
                 m_oTemplate.Strategy = this;
                 HighLightOrNotDefItem();
             }
+            else
+            {
+                m_oWindow.CellValueChanged += OnCellValueChanged;
+                //查询模板打开即查看数据，其他模板打开即初始填报
+                ExecuteCalculators(enumCalculateTrigger.OpenTemplateFile, null);
+                ExecuteCalculators(m_oTemplate.TemplateType.QueryTypeOnly ? enumCalculateTrigger.FillingAgain : enumCalculateTrigger.FirstFilling, null);
+            }
+        }
+
+        /// <summary>
+        /// 按顺序执行在eTrigger时执行的公式（strItemName不为null时只执行筛选条件用到该数据项的），出错的记入日志
+        /// </summary>
+        private void ExecuteCalculators(enumCalculateTrigger eTrigger, string strItemName)
+        {
+            foreach (ExcelDataCalculator calculator in m_oTemplate.TemplateCalculatorList)
+            {
+                if (!calculator.CalculateTriggerList.Contains(eTrigger)
+                    || strItemName != null && (calculator.FilterString == null || !calculator.FilterString.Contains(strItemName)))
+                    continue;
+                try
+                {
+                    calculator.Execute(m_oTemplate, m_oWindow);
+                }
+                catch (Exception e)
+                {
+                    Utilities.Log.SingletonLogger.Instance.Info(e.Message);
+                }
+            }
+        }
+
+        /// <summary>
+        /// 用户改变了单元格的值
+        /// </summary>
+        private void OnCellValueChanged(object sender, CellChangedEventArgs e)
+        {
+            CellChanged(new ExcelPositionInfo(e.SheetName, ExcelPositionInfo.convertToLetter(e.Column) + e.Row));
+        }
+
+        /// <summary>
+        /// 执行筛选条件用到该单元格所在数据项的公式
+        /// </summary>
+        private void CellChanged(ExcelPositionInfo oPosition)
+        {
+            ExcelTempDefItem item = m_oTemplate.getDefItemByPosition(oPosition);
+            if (item != null)
+                ExecuteCalculators(enumCalculateTrigger.Condition, ExcelDataCalculator.ItemName(item));
         }
 
         private void AddCommands()
@@ -143,6 +194,45 @@ namespace BO.Template
                 HighLightOrNotDefItem();
             }
             return true;
+        }
+
+        public RepCas getCurrentTemplateData()
+        {
+            return m_oTemplateData;
+        }
+
+        /// <summary>
+        /// 先执行保存报表时的公式，再保存数据；第一次保存时新建填报记录，此后更新同一记录
+        /// </summary>
+        public RepCas SaveTemplateData()
+        {
+            ExecuteCalculators(enumCalculateTrigger.SaveTemplateFile, null);
+            m_oTemplateData = ExcelTemplateData.Save(m_oTemplate, m_oWindow, m_oTemplateData == null ? null : m_oTemplateData.Id);
+            return m_oTemplateData;
+        }
+
+        public IDictionary<string, SortedList<int, Hashtable>> ReadTemplateData()
+        {
+            return ExcelTemplateData.ReadData(m_oTemplate, m_oWindow);
+        }
+
+        /// <summary>
+        /// 写入区域左上角的单元格，与用户的输入一样触发筛选条件改变时执行的公式
+        /// </summary>
+        public void SetCellValue(ExcelPositionInfo oPosition, object oValue)
+        {
+            m_oWindow.SetValue(oPosition.SheetName, oPosition.getStartRowPostion(), oPosition.getStartColumnPostion(), oValue);
+            CellChanged(oPosition);
+        }
+
+        public void ExecuteCalculator(ExcelDataCalculator oCalculator)
+        {
+            oCalculator.Execute(m_oTemplate, m_oWindow);
+        }
+
+        public void CloseTemplate()
+        {
+            m_oWindow.BeginInvoke(new MethodInvoker(m_oWindow.Close));
         }
 
         public void HighLightOrNotDefItem()

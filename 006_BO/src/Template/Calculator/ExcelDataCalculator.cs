@@ -2,7 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
+using System.Text;
+using DAL;
 using DAL.Entity;
+using ExcelStandIn;
+using NHibernate;
+using Utilities;
 
 namespace BO.Template
 {
@@ -16,6 +21,10 @@ namespace BO.Template
         //执行时机的显示名，按枚举值排列（前五个与检索公式窗口的选项相同）
         private static readonly string[] m_arrTriggerNames = { "筛选条件改变自动执行", "打开后自动执行(初始填报)",
             "打开后自动执行（修改或办理）", "打开后自动执行(查看)", "手动执行", "打开报表时", "保存报表时" };
+
+        //表达式中的运算符及其SQL写法
+        private static readonly string[] m_arrOperators = { "不满足", "并且", "或者", "形如", "属于", "介于" };
+        private static readonly string[] m_arrSQLOperators = { " not ", " and ", " or ", " like ", " in ", " between " };
 
         //Rule中列表的写法：各项以\x1E分隔，一项的各部分以\x1F分隔（表达式中可以有换行）
         private const char ItemSeparator = '\x1E';
@@ -292,6 +301,208 @@ namespace BO.Template
                 if (oTable.DataTableName == strName) return oTable;
             }
             return TemplateMan.getInstance().LoadTemplateDataTable(strName);
+        }
+        #endregion
+
+        #region 执行
+        /// <summary>
+        /// 表达式中本报表数据项的名称："本报表.工作表:字段"
+        /// </summary>
+        internal static string ItemName(ExcelTempDefItem oItem)
+        {
+            return "本报表." + oItem.ExcelPositionInfo.SheetName + ":" + oItem.DBinfo.DataFieldName;
+        }
+
+        /// <summary>
+        /// 在模板的Excel窗口中执行：数据检索从来源表（按表间关联、筛选条件）取数，按填充表达式填入目的字段的定义项；
+        /// 回写对模板数据的每一行，把表达式的值写入目的表中满足筛选条件的行
+        /// </summary>
+        internal void Execute(ExcelTemplate oTemplate, ExcelWindow oWindow)
+        {
+            ISession session = ExcelTemplateData.OpenSession();
+            try
+            {
+                if (m_eCalculateType == enumCalculateType.Retrive)
+                    Retrive(oTemplate, oWindow, session);
+                else
+                    Rewrite(oTemplate, oWindow, session);
+            }
+            finally
+            {
+                session.Close();
+            }
+        }
+
+        private void Retrive(ExcelTemplate oTemplate, ExcelWindow oWindow, ISession session)
+        {
+            List<object> alParams = new List<object>();
+            List<string> alOrder = new List<string>();
+            StringBuilder sb = new StringBuilder(m_bIsDistinctShow ? "select distinct " : "select ");
+            for (int i = 0; i < m_ilCalculateExpressionList.Count; i++)
+            {
+                ExcelDataCalculatorFillerExpression oExpress = m_ilCalculateExpressionList[i];
+                sb.Append(i == 0 ? "" : ", ").Append(ToSQL(oExpress.SourceExpress, oTemplate, oWindow, 0, alParams)).Append(" as c").Append(i);
+                if (oExpress.DisplayOrder != enumSortedOrder.None)
+                    alOrder.Add("c" + i + (oExpress.DisplayOrder == enumSortedOrder.Ascend ? " asc" : " desc"));
+            }
+            List<string> alWhere = new List<string>();
+            sb.Append(" from ").Append(FromClause(alWhere));
+            if (!string.IsNullOrEmpty(m_strFilterString))
+                alWhere.Add("(" + ToSQL(m_strFilterString, oTemplate, oWindow, 0, alParams) + ")");
+            if (alWhere.Count != 0)
+                sb.Append(" where ").Append(string.Join(" and ", alWhere));
+            if (alOrder.Count != 0)
+                sb.Append(" order by ").Append(string.Join(", ", alOrder));
+
+            List<object[]> alRows = new List<object[]>();
+            using (System.Data.IDataReader reader = ExcelTemplateData.CreateCommand(session, null, sb.ToString(), alParams).ExecuteReader())
+            {
+                while ((m_iShowResultNumber == 0 || alRows.Count < m_iShowResultNumber) && reader.Read())
+                {
+                    object[] row = new object[reader.FieldCount];
+                    reader.GetValues(row);
+                    alRows.Add(row);
+                }
+            }
+            for (int i = 0; i < m_ilCalculateExpressionList.Count; i++)
+            {
+                ExcelDefItemDBinfo dest = m_ilCalculateExpressionList[i].DestField;
+                if (dest == null || m_ilCalculateExpressionList[i].CalculateOperation != enumCalculateOperation.Assign)
+                    continue;
+                List<object> alValues = alRows.ConvertAll(row => row[i]);
+                IList<ExcelTempDefItem> ilTableItems = oTemplate.getDefItemListDataTable(dest.DataTableName);
+                foreach (ExcelTempDefItem item in ilTableItems)
+                {
+                    if (item.DBinfo.DataFieldName.Equals(dest.DataFieldName))
+                        ExcelTemplateData.SetItemValues(oWindow, item, ilTableItems, alValues);
+                }
+            }
+        }
+
+        /// <summary>
+        /// 来源表及其关联：第一个表起，按关联逐个连接（*=左表、=*右表的行全保留），两边都已在的关联和没有关联的表
+        /// 分别作为条件加入alWhere和交叉连接
+        /// </summary>
+        private string FromClause(List<string> alWhere)
+        {
+            List<string> alAdded = new List<string>();
+            alAdded.Add(m_ilSourceTableList[0].DataTableName);
+            StringBuilder sb = new StringBuilder(alAdded[0]);
+            foreach (structJoinExpression join in m_ilJoinExpressionList)
+            {
+                string strCondition = join.LeftTable + "." + join.LeftField + " = " + join.RightTable + "." + join.RightField;
+                if (!alAdded.Contains(join.LeftTable) && !alAdded.Contains(join.RightTable))
+                {
+                    sb.Append(" cross join ").Append(join.LeftTable);
+                    alAdded.Add(join.LeftTable);
+                }
+                if (alAdded.Contains(join.LeftTable) && alAdded.Contains(join.RightTable))
+                {
+                    alWhere.Add(strCondition);
+                    continue;
+                }
+                bool bNewIsLeft = !alAdded.Contains(join.LeftTable);
+                string strNew = bNewIsLeft ? join.LeftTable : join.RightTable;
+                string strKind = join.Op == "=" ? " inner" : (join.Op == "*=") == bNewIsLeft ? " right" : " left";
+                sb.Append(strKind).Append(" join ").Append(strNew).Append(" on ").Append(strCondition);
+                alAdded.Add(strNew);
+            }
+            foreach (TemplateDataTable table in m_ilSourceTableList)
+            {
+                if (!alAdded.Contains(table.DataTableName))
+                    sb.Append(" cross join ").Append(table.DataTableName);
+            }
+            return sb.ToString();
+        }
+
+        private void Rewrite(ExcelTemplate oTemplate, ExcelWindow oWindow, ISession session)
+        {
+            //表达式和筛选条件用到的数据项有几行就回写几次
+            string strAll = m_strFilterString;
+            foreach (ExcelDataCalculatorFillerExpression oExpress in m_ilCalculateExpressionList)
+                strAll += oExpress.SourceExpress;
+            int iRows = 1;
+            foreach (ExcelTempDefItem item in oTemplate.DefItemList)
+            {
+                if (strAll != null && strAll.Contains(ItemName(item)))
+                    iRows = Math.Max(iRows, ExcelTemplateData.GetItemValues(oWindow, item, oTemplate.getDefItemListDataTable(item.DBinfo.DataTableName)).Count);
+            }
+            ITransaction tran = session.BeginTransaction();
+            try
+            {
+                for (int k = 0; k < iRows; k++)
+                {
+                    List<object> alParams = new List<object>();
+                    StringBuilder sb = new StringBuilder("update " + m_oDestDataTable.DataTableName + " set ");
+                    string strSeparator = "";
+                    foreach (ExcelDataCalculatorFillerExpression oExpress in m_ilCalculateExpressionList)
+                    {
+                        if (oExpress.DestField == null)
+                            continue;
+                        sb.Append(strSeparator).Append(oExpress.DestField.DataFieldName).Append(" = ").Append(ToSQL(oExpress.SourceExpress, oTemplate, oWindow, k, alParams));
+                        strSeparator = ", ";
+                    }
+                    if (!string.IsNullOrEmpty(m_strFilterString))
+                        sb.Append(" where ").Append(ToSQL(m_strFilterString, oTemplate, oWindow, k, alParams));
+                    ExcelTemplateData.CreateCommand(session, tran, sb.ToString(), alParams).ExecuteNonQuery();
+                }
+                tran.Commit();
+            }
+            catch (Exception)
+            {
+                tran.Rollback();
+                throw;
+            }
+        }
+
+        /// <summary>
+        /// 表达式译为SQL：表的字段、数字、函数和括号照写，运算符换成SQL的写法，本报表的数据项（取第iRow行的值）、
+        /// 字符串和系统变量作为参数加入alParams
+        /// </summary>
+        private static string ToSQL(string strExpression, ExcelTemplate oTemplate, ExcelWindow oWindow, int iRow, List<object> alParams)
+        {
+            StringBuilder sb = new StringBuilder();
+            int i = 0;
+            while (i < strExpression.Length)
+            {
+                string strRest = strExpression.Substring(i);
+                ExcelTempDefItem oItem = null;
+                foreach (ExcelTempDefItem item in oTemplate.DefItemList)
+                {
+                    if (strRest.StartsWith(ItemName(item), StringComparison.Ordinal) && (oItem == null || ItemName(item).Length > ItemName(oItem).Length))
+                        oItem = item;
+                }
+                int iOperator = Array.FindIndex(m_arrOperators, o => strRest.StartsWith(o, StringComparison.Ordinal));
+                int iQuote = strRest[0] == '\'' || strRest[0] == '"' ? strRest.IndexOf(strRest[0], 1) : -1;
+                if (oItem != null)
+                {
+                    List<object> alValues = ExcelTemplateData.GetItemValues(oWindow, oItem, oTemplate.getDefItemListDataTable(oItem.DBinfo.DataTableName));
+                    sb.Append("@p").Append(alParams.Count);
+                    alParams.Add(ExcelTemplateData.ToFieldValue(oItem, iRow < alValues.Count ? alValues[iRow] : null));
+                    i += ItemName(oItem).Length;
+                }
+                else if (strRest.StartsWith("当前日期") || strRest.StartsWith("当前用户"))
+                {
+                    sb.Append("@p").Append(alParams.Count);
+                    alParams.Add(strRest[2] == '日' ? (object)DateTime.Today
+                        : EntityUtilites.getInstance().getUserByID((int)GlobalVariable.getVariable(GlobalVariable.CurrentUserID)).DbUserName);
+                    i += 4;
+                }
+                else if (iOperator >= 0)
+                {
+                    sb.Append(m_arrSQLOperators[iOperator]);
+                    i += m_arrOperators[iOperator].Length;
+                }
+                else if (iQuote > 0)
+                {
+                    sb.Append("@p").Append(alParams.Count);
+                    alParams.Add(strRest.Substring(1, iQuote - 1));
+                    i += iQuote + 1;
+                }
+                else
+                    sb.Append(strExpression[i++]);
+            }
+            return sb.ToString();
         }
         #endregion
     }
