@@ -583,7 +583,7 @@ insert into roles (db_roleId, db_roleName, db_roleDesc, db_builtIn) values
   (3, '报表设计者', '报表设计者', 1),
   (4, '报表所有者', '报表所有者', 1);
 insert into departments (db_DeptId, db_DeptName, db_SuperDept, db_Path, db_FullName, db_isOrg, db_isOuter) values
-  ('1', '总部', '', '1', '总部', 1, 0);
+  ('1', '总部', null, '1', '总部', 1, 0);
 insert into jobs (db_jobId, db_DeptId, db_roleId, db_jobName) values
   (1, '1', 4, '报表所有者'),
   (2, '1', 3, '报表设计者');

@@ -39,7 +39,8 @@ namespace UI.Framework
             if (!m_oWorkingItem.IsWorking())
             {
                 m_timer.Stop();
-                Close();
+                // Ends the modal loop even while another window (a message box) has disabled this one.
+                DialogResult = DialogResult.OK;
             }
         }
     }

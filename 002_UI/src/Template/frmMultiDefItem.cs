@@ -940,18 +940,18 @@ namespace UI.Template
             bs.DataSource = alRealFielda;
             columnCombo.DataSource = bs.DataSource;
 
-            // Rows from the first SetFieldStytle call were removed by Rows.Clear, so the rows
-            // built by this call are the ones that remain.
-            SetFieldStytle(m_oExcelPosition);
-
-
-
             dgrdView.EditingControlShowing += new DataGridViewEditingControlShowingEventHandler(dataGridView_EditingControlShowing);
 
             // bs is reused. The field-name column already holds the field list itself, so pointing
             // bs at the rule list leaves that column unchanged.
             bs.DataSource = getFillStd();
             column3.DataSource = bs.DataSource;
+
+            // Rows from the first SetFieldStytle call were removed by Rows.Clear, so the rows
+            // built by this call are the ones that remain. They are made after the columns have
+            // their lists, so their combo cells take them (Mono gives a column's list only to the
+            // cells made after it is set).
+            SetFieldStytle(m_oExcelPosition);
         }
 
         /// <summary>
@@ -1167,8 +1167,6 @@ namespace UI.Template
                 // Cleared before SetFieldStytle because its group branch indexes rows from 0.
                 dgrdView.Rows.Clear();
 
-                SetFieldStytle(m_oExcelPosition);
-
                 BindingSource bs = new BindingSource();
 
                 bs.DataSource = getDataDomains();
@@ -1177,6 +1175,10 @@ namespace UI.Template
 
                 bs.DataSource = getFillStd();
                 column5.DataSource = bs.DataSource;
+
+                // The rows are made after the columns have their lists, so their combo cells
+                // take them (Mono gives a column's list only to the cells made after it is set).
+                SetFieldStytle(m_oExcelPosition);
             }
         }
 

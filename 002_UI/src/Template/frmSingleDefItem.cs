@@ -893,14 +893,6 @@ namespace UI.Template
         /// <param name="epi">要增入到数据表格的一个Excel中属性所在的位置变量</param>
         private void FillDataGridRowWithNewTable(ExcelPositionInfo epi)
         {
-            this.dgrdVies.Rows.Add();
-
-            this.dgrdVies.Rows[dgrdVies.Rows.Count - 1].Cells[0].Value = epi.RangeAddress;
-            this.dgrdVies.Rows[dgrdVies.Rows.Count - 1].Tag = epi;
-
-            //初始化新添加字段的区域名
-            this.dgrdVies.Rows[dgrdVies.Rows.Count - 1].Cells[1].Value = epi.getAroundCellInfo(m_oFieldNameOption);
-
             //绑定下拉框数据源
             BindingSource Typebinding = new BindingSource();
 
@@ -925,6 +917,16 @@ namespace UI.Template
                 DataGridViewComboBoxColumn dgvCmbx = (DataGridViewComboBoxColumn)dgrdVies.Columns[4];
                 dgvCmbx.DataSource = Typebinding.DataSource;
             }
+
+            // The row is added after the columns have their lists, so its combo cells take them
+            // (Mono gives a column's list only to the cells made after it is set).
+            this.dgrdVies.Rows.Add();
+
+            this.dgrdVies.Rows[dgrdVies.Rows.Count - 1].Cells[0].Value = epi.RangeAddress;
+            this.dgrdVies.Rows[dgrdVies.Rows.Count - 1].Tag = epi;
+
+            //初始化新添加字段的区域名
+            this.dgrdVies.Rows[dgrdVies.Rows.Count - 1].Cells[1].Value = epi.getAroundCellInfo(m_oFieldNameOption);
         }
 
 
