@@ -571,6 +571,11 @@ create function object_schema_name(oid) returns text
 create operator + (leftarg = text, rightarg = text, function = textcat);
 -- SQL Server's datetime, the inner type of date data types (frmDefineDataType).
 create domain datetime as timestamp;
+-- SQL Server's functions of the calculators' expressions (FucntionsCollection: Len, Year, Month, Day).
+create function len(text) returns int language sql immutable as 'select length(rtrim($1))';
+create function year(timestamp) returns int language sql immutable as 'select extract(year from $1)::int';
+create function month(timestamp) returns int language sql immutable as 'select extract(month from $1)::int';
+create function day(timestamp) returns int language sql immutable as 'select extract(day from $1)::int';
 create view sysobjects as
   select c.relname::text as name, c.oid as id
   from pg_class c join pg_namespace n on n.oid = c.relnamespace

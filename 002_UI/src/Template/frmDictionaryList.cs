@@ -43,7 +43,7 @@ namespace UI.Template
             Text = KindName(kind);
             Width = 560;
             Height = 400;
-            StartPosition = FormStartPosition.CenterParent;
+            StartPosition = FormStartPosition.CenterScreen;
             m_lvItems = new ListView { View = View.Details, FullRowSelect = true, MultiSelect = false, HideSelection = false, Dock = DockStyle.Fill };
             foreach (string strColumn in m_strColumns[(int)kind])
                 m_lvItems.Columns.Add(strColumn, 170);

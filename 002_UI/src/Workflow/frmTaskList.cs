@@ -22,7 +22,7 @@ namespace UI.Workflow
             m_oWorkflowManager = oWorkflowManager;
             Text = "我的任务";
             ClientSize = new Size(560, 320);
-            StartPosition = FormStartPosition.CenterParent;
+            StartPosition = FormStartPosition.CenterScreen;
             cboList.DropDownStyle = ComboBoxStyle.DropDownList;
             cboList.Items.AddRange(new object[] { "待办任务", "已签出任务", "已完成任务", "我发起的流程" });
             cboList.SetBounds(12, 12, 160, 20);
