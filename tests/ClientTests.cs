@@ -90,6 +90,20 @@ namespace Tests
         }
 
         [TestMethod]
+        public void NewRuleIdFollowsDateAndReuseStyle()
+        {
+            IdRule rule = new IdRule();
+            rule.Dbprefix = "PO ";
+            rule.DbnoStyle = 4;
+            rule.DbymdStyle = (short)BO.Template.DatatransferObject.enumDateTimeStyle.YYYYMM;
+            Assert.AreEqual("PO" + DateTime.Now.ToString("yyyyMM") + "0001", UI.Template.frmDefineAutoNo.genNewRuleID(rule));
+            rule.DbymdStyle = (short)BO.Template.DatatransferObject.enumDateTimeStyle.None;
+            Assert.AreEqual("PO0001", UI.Template.frmDefineAutoNo.genNewRuleID(rule));
+            rule.DbreuseStyle = (short)BO.Template.DatatransferObject.enumReuseStyle.AvailableToday;
+            Assert.IsNull(UI.Template.frmDefineAutoNo.genNewRuleID(rule));
+        }
+
+        [TestMethod]
         public void WorkflowTasksAreReservedSubmittedAndAbandoned()
         {
             EntityUtilites eu = EntityUtilites.getInstance();
