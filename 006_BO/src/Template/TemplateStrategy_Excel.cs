@@ -79,7 +79,7 @@ namespace BO.Template
         }
 
         /// <summary>
-        /// 按顺序执行在eTrigger时执行的公式（strItemName不为null时只执行筛选条件用到该数据项的），出错的记入日志
+        /// 按顺序执行在eTrigger时执行的公式（strItemName不为null时只执行筛选条件用到该数据项的），出错的记入日志并在窗口上提示
         /// </summary>
         private void ExecuteCalculators(enumCalculateTrigger eTrigger, string strItemName)
         {
@@ -95,6 +95,7 @@ namespace BO.Template
                 catch (Exception e)
                 {
                     Utilities.Log.SingletonLogger.Instance.Info(e.Message);
+                    m_oUserInput.GetInput(ConstantString.Event_ShowMessage, getExcelAppWrapper().getNativeWindow(), calculator.CalculatorName + "：" + e.Message);
                 }
             }
         }
