@@ -15,12 +15,6 @@ namespace BO.Template
         internal ExcelAppWrapper(ExcelWindow oWindow)
         {
             m_oWindow = oWindow;
-            ExcelPositionInfo.ExcelWindow = oWindow;
-        }
-
-        internal ExcelWindow Window
-        {
-            get { return m_oWindow; }
         }
 
         /// <summary>
