@@ -414,6 +414,9 @@ namespace UI.Template
                             for (int i = 0; i < existDefItemList.Count; i++)
                             {
                                 FillRowbyDataField(this.dgrdVies.Rows[i], existDefItemList[i]);
+                                // The existing items' rows are locked, not the columns: Mono keeps
+                                // a read-only column's cells read-only whatever the cell says.
+                                this.dgrdVies.Rows[i].ReadOnly = true;
                             }
                         }
                     }
@@ -557,22 +560,18 @@ namespace UI.Template
 
             //设置已经定义过的数据属性显示为不可修改
             this.dgrdVies.Columns[1].DefaultCellStyle.BackColor = System.Drawing.Color.LightBlue;
-            // Column 1 is kept but made read-only. Rows added for new items override this per
-            // cell.
-            this.dgrdVies.Columns[1].ReadOnly = true;
+            // Column 1 is kept; the rows of the existing items are made read-only.
             this.dgrdVies.Columns[1].SortMode = DataGridViewColumnSortMode.NotSortable;
 
             this.dgrdVies.Columns.Remove(this.dgrdVies.Columns[2]);
             this.dgrdVies.Columns.Insert(2, column2);
             this.dgrdVies.Columns[2].DefaultCellStyle.BackColor = System.Drawing.Color.LightBlue;
-            this.dgrdVies.Columns[2].ReadOnly = true;
             this.dgrdVies.Columns[2].HeaderText = "数据类型";
             this.dgrdVies.Columns[2].SortMode = DataGridViewColumnSortMode.NotSortable;
 
             this.dgrdVies.Columns.Remove(this.dgrdVies.Columns[3]);
             this.dgrdVies.Columns.Insert(3, column4);
             this.dgrdVies.Columns[3].DefaultCellStyle.BackColor = System.Drawing.Color.LightBlue;
-            this.dgrdVies.Columns[3].ReadOnly = true;
             this.dgrdVies.Columns[3].HeaderText = "必填";
             this.dgrdVies.Columns[3].SortMode = DataGridViewColumnSortMode.NotSortable;
             column4.Width = 60;
@@ -580,7 +579,6 @@ namespace UI.Template
             this.dgrdVies.Columns.Remove(this.dgrdVies.Columns[4]);
             this.dgrdVies.Columns.Insert(4, column3);
             this.dgrdVies.Columns[4].DefaultCellStyle.BackColor = System.Drawing.Color.LightBlue;
-            this.dgrdVies.Columns[4].ReadOnly = true;
             this.dgrdVies.Columns[4].HeaderText = "填写规范";
             this.dgrdVies.Columns[4].SortMode = DataGridViewColumnSortMode.NotSortable;
             column3.Width = 200;
@@ -853,8 +851,8 @@ namespace UI.Template
 
             //初始化新添加字段的区域名
             this.dgrdVies.Rows[iInsertIndex].Cells[1].Value = epi.getAroundCellInfo(m_oFieldNameOption);
-            // Setting ReadOnly to false on the cell overrides the column's ReadOnly, so only the
-            // newly added rows can be edited.
+            // Only the rows of the existing items are read-only, so the newly added rows can be
+            // edited.
             this.dgrdVies.Rows[iInsertIndex].Cells[1].ReadOnly = false;
 
             // The row's default style takes precedence over the column's LightBlue background, so
