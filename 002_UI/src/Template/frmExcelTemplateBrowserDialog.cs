@@ -356,11 +356,13 @@ namespace UI.Template
                     ii++;
                 }
             }
-            // Selecting row 0 enters that row, which loads its versions.
+            // Row 0 is selected and its versions are loaded. Mono raises no RowEnter for the row
+            // that is already current when the grid takes the focus, so the handler is called here.
             if (dgvTemplate.Rows.Count != 0)
             {
                 dgvTemplate.Select();
                 dgvTemplate.Rows[0].Selected = true;
+                dgvTemplate_RowEnter(dgvTemplate, new DataGridViewCellEventArgs(0, 0));
             }
         }
 
