@@ -96,6 +96,8 @@ namespace Tests
             calculator.FilterString = "业务表.数量 > 0";
             calculator.CalculateTriggerList.Add(enumCalculateTrigger.Manual);
             template.TemplateCalculatorList.Add(calculator);
+            // Unsaved, the ID is empty, not null: the properties dialog strips ".version" from it.
+            Assert.AreEqual("", template.TemplateID);
             template.SaveToDatabase();
 
             ExcelTemplate loaded = ExcelTemplate.LoadTemplate(template.TemplateID);

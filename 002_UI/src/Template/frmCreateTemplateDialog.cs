@@ -258,6 +258,9 @@ namespace UI.Template
                 m_oCurrentEditTemplate = nTemplate;
             }
 
+            // Ends the modal loop even while the working dialog of the save has disabled this
+            // form (Mono ignores Close on a disabled form).
+            DialogResult = DialogResult.OK;
             Close();
         }
         /// <summary>

@@ -15,9 +15,9 @@ namespace BO.Template
     {
         #region 变量
         /// <summary>
-        /// 模板ID，即RepTmp.Id："报表ID.版本号"；未保存时为null
+        /// 模板ID，即RepTmp.Id："报表ID.版本号"；未保存时为空串
         /// </summary>
-        private string m_strTemplateID;
+        private string m_strTemplateID = "";
         /// <summary>
         /// 报表ID（Report.Id），未保存时为0
         /// </summary>
@@ -289,7 +289,7 @@ namespace BO.Template
         public ExcelTemplate CloneTemplate()
         {
             ExcelTemplate oTemplate = LoadTemplate(m_strTemplateID);
-            oTemplate.m_strTemplateID = null;
+            oTemplate.m_strTemplateID = "";
             oTemplate.m_bUsingStatus = false;
             oTemplate.m_dtCreateTime = DateTime.Now;
             return oTemplate;

@@ -164,11 +164,12 @@ namespace BO.Template
         }
 
         /// <summary>
-        /// 模板开始保存：取回工作簿并显示工作进度对话框
+        /// 模板开始保存：取回工作簿，窗口标题随模板名称，并显示工作进度对话框
         /// </summary>
         internal void BeginSave()
         {
             m_oTemplate.ExcelFile = m_oWindow.SaveWorkbook();
+            m_oWindow.Invoke((MethodInvoker)delegate { m_oWindow.Text = m_oTemplate.TemplateName + " - 模板设计"; });
             m_oUserInput.GetInput(ConstantString.Event_ShowWorkingDialog, this, "正在保存模板，请稍候……");
         }
 
