@@ -46,6 +46,14 @@ namespace BO.Template
         }
 
         /// <summary>
+        /// 窗口标题：模板名称和模式
+        /// </summary>
+        private string WindowTitle
+        {
+            get { return m_oTemplate.TemplateName + (m_bDataMode ? " - 数据填报" : " - 模板设计"); }
+        }
+
+        /// <summary>
         /// 在新的STA线程上打开Excel窗口并载入工作簿，窗口显示后返回
         /// </summary>
         internal void Open(byte[] baWorkbook)
@@ -54,7 +62,7 @@ namespace BO.Template
             Thread thread = new Thread(delegate()
             {
                 m_oWindow = new ExcelWindow();
-                m_oWindow.Text = m_oTemplate.TemplateName + (m_bDataMode ? " - 数据填报" : " - 模板设计");
+                m_oWindow.Text = WindowTitle;
                 m_oWindow.LoadWorkbook(baWorkbook);
                 AddCommands();
                 m_oWindow.Load += delegate { evLoaded.Set(); };
@@ -169,7 +177,7 @@ namespace BO.Template
         internal void BeginSave()
         {
             m_oTemplate.ExcelFile = m_oWindow.SaveWorkbook();
-            m_oWindow.Invoke((MethodInvoker)delegate { m_oWindow.Text = m_oTemplate.TemplateName + " - 模板设计"; });
+            m_oWindow.Invoke((MethodInvoker)delegate { m_oWindow.Text = WindowTitle; });
             m_oUserInput.GetInput(ConstantString.Event_ShowWorkingDialog, this, "正在保存模板，请稍候……");
         }
 
