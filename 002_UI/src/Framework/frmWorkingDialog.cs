@@ -31,6 +31,12 @@ namespace UI.Framework
             Controls.Add(pbWorking);
             m_timer.Interval = 200;
             m_timer.Tick += new EventHandler(m_timer_Tick);
+        }
+
+        // Started once shown, so that the timer belongs to this dialog's thread and window.
+        protected override void OnShown(EventArgs e)
+        {
+            base.OnShown(e);
             m_timer.Start();
         }
 
