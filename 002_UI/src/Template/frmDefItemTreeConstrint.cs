@@ -56,6 +56,8 @@ namespace UI.Template
             DALDBSession session = DALFactory.getInstance().getNewSession();
             try
             {
+                // 窗口建立之前展开会让 Mono 为滚动而建立树的窗口并等待 X 事件，所以在更新之间填入和展开
+                tvwValues.BeginUpdate();
                 TreeNode root = tvwValues.Nodes.Add(oStd.DbStdName);
                 foreach (Hashtable row in session.ExecuteQueryAndReturnDataSQL("select distinct " + oStd.DbRefField + " as v from " + oStd.DbRefTable
                     + " order by 1", ExcelTemplate.DataDataBaseName))
@@ -64,6 +66,7 @@ namespace UI.Template
                         root.Nodes.Add(Convert.ToString(row["v"])).Tag = row["v"];
                 }
                 root.Expand();
+                tvwValues.EndUpdate();
             }
             catch (Exception ex)
             {
