@@ -149,6 +149,9 @@ namespace Tests
             IList rows = session.ExecuteQueryAndReturnDataSQL("select db_repName from reports where db_repName like '分页%'", strDb);
             Assert.AreEqual(5, rows.Count);
             Assert.IsTrue(((string)((Hashtable)rows[0])["db_repName"]).StartsWith("分页"));
+            // A failed query leaves no transaction open, so the next one runs.
+            Assert.ThrowsException<Npgsql.PostgresException>(() => session.ExecuteQueryAndReturnDataSQL("select no_such_column from reports", strDb));
+            Assert.AreEqual(5, session.ExecuteQueryAndReturnDataSQL("select db_repName from reports where db_repName like '分页%'", strDb).Count);
         }
 
         [TestMethod]

@@ -307,7 +307,7 @@ namespace DAL
         /// <summary>
         /// Counts rows of a table in strDBName over the session's own connection. The connection
         /// must already be open. The database is switched for the call and switched back after a
-        /// successful count.
+        /// count or an unknown name.
         /// </summary>
         public int ExecuteQueryTableCountSQL(string strTableName, string strDBName)
         {
@@ -337,7 +337,11 @@ namespace DAL
                 // object_id yields NULL for an unknown name, and quotename passes it through as
                 // DBNull.
                 if (quotedTableName == null || quotedTableName == DBNull.Value)
+                {
+                    if (!oldDbName.Equals(strDBName))
+                        this.session.Connection.ChangeDatabase(oldDbName);
                     throw new ArgumentException("Invalid object name '" + strTableName + "'.", "strTableName");
+                }
                 IDbCommand command = this.session.Connection.CreateCommand();
                 string strSQL = "select count(*) from " + (string)quotedTableName;
                 command.CommandText = strSQL;
@@ -435,9 +439,10 @@ namespace DAL
                 IDbCommand command = this.session.Connection.CreateCommand();
                 command.Transaction = this.session.Connection.BeginTransaction();
                 command.CommandText = query;
+                IDataReader records = null;
                 try
                 {
-                    IDataReader records = command.ExecuteReader();
+                    records = command.ExecuteReader();
                     while (records.Read())
                     {
                         Hashtable htRecord;
@@ -470,7 +475,10 @@ namespace DAL
                 }
                 finally
                 {
-
+                    if (records != null && !records.IsClosed)
+                        records.Close();
+                    if (command.Transaction != null && command.Transaction.Connection != null)
+                        command.Transaction.Rollback();
                 }
                 return returnArray;
             }
@@ -510,9 +518,10 @@ namespace DAL
                     command.Transaction = this.session.Connection.BeginTransaction();
                 }
                 command.CommandText = strSQL;
+                IDataReader records = null;
                 try
                 {
-                    IDataReader records = command.ExecuteReader();
+                    records = command.ExecuteReader();
                     while (records.Read())
                     {
                         Hashtable htRecord;
@@ -545,7 +554,10 @@ namespace DAL
                 }
                 finally
                 {
-
+                    if (records != null && !records.IsClosed)
+                        records.Close();
+                    if (bNewTransaction && command.Transaction != null && command.Transaction.Connection != null)
+                        command.Transaction.Rollback();
                 }
                 return returnArray;
             }
@@ -690,6 +702,8 @@ namespace DAL
             {
                 IDbCommand command =session.Connection.CreateCommand();
                 command.CommandText = query;
+                if (tran != null)
+                    tran.Enlist((System.Data.Common.DbCommand)command);
                 try
                 {
                     System.Data.SqlClient.SqlDataAdapter adapter = new System.Data.SqlClient.SqlDataAdapter();
@@ -700,6 +714,8 @@ namespace DAL
                 }
                 finally
                 {
+                    if (dataBaseName != null && dataBaseName != "" && !oldDbName.Equals(dataBaseName))
+                        this.session.Connection.ChangeDatabase(oldDbName);
                 }
                 return returnTable;
             }
@@ -727,12 +743,11 @@ namespace DAL
                 try
                 {
                     command.ExecuteNonQuery();
-                    if (!oldDbName.Equals(strDBName))
-                        this.session.Connection.ChangeDatabase(oldDbName);
                 }
                 finally
                 {
-
+                    if (!oldDbName.Equals(strDBName))
+                        this.session.Connection.ChangeDatabase(oldDbName);
                 }
             }
             else
@@ -753,6 +768,8 @@ namespace DAL
             {
                 IDbCommand command = this.session.Connection.CreateCommand();
                 command.CommandText = strCommand;
+                if (tran != null)
+                    tran.Enlist((System.Data.Common.DbCommand)command);
                 try
                 {
                     command.ExecuteNonQuery();
