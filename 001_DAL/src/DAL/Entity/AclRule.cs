@@ -206,7 +206,7 @@ namespace DAL.Entity
 					break;
 			}
 
-			if (SortDirection == SortDirection.Ascending) result *= -1;
+			if (SortDirection == SortDirection.Descending) result *= -1;
 
 			return result;
 		}
