@@ -30,7 +30,7 @@ public class AclRuleTest
         }
         catch (Exception e)
         {
-            t.Rollback();
+            if (t != null) t.Rollback();
             Console.WriteLine("Add error :" + e.Message);
         }
         finally
@@ -53,7 +53,7 @@ public class AclRuleTest
         }
         catch (Exception e)
         {
-            t.Rollback();
+            if (t != null) t.Rollback();
             Console.WriteLine("Delete error :" + e.Message);
         }
         finally
@@ -76,7 +76,7 @@ public class AclRuleTest
         }
         catch (Exception e)
         {
-            t.Rollback();
+            if (t != null) t.Rollback();
             Console.WriteLine("Update error :" + e.Message);
         }
         finally
@@ -104,7 +104,7 @@ public class AclRuleTest
         }
         catch (Exception e)
         {
-            t.Rollback();
+            if (t != null) t.Rollback();
             Console.WriteLine("findbyId  error :" + e.Message);
         }
         finally
