@@ -257,7 +257,7 @@ namespace DAL.Entity
 					break;
 			}
 
-			if (SortDirection == SortDirection.Ascending)
+			if (SortDirection == SortDirection.Descending)
 				result *= -1; 
 
 			return result;
