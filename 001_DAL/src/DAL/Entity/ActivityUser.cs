@@ -89,7 +89,7 @@ namespace DAL.Entity
 
 				}
 				 
-				 if(SortDirection == SortDirection.Ascending)
+				 if(SortDirection == SortDirection.Descending)
 					result = result * (-1); 
 				 
 				return result;
