@@ -258,7 +258,7 @@ public class DataDomain : IComparable
 	else    returnValue = Id.CompareTo((obj as DataDomain).Id);
 			
 
-	if (SortDirection == SortDirection.Ascending)
+	if (SortDirection == SortDirection.Descending)
 		returnValue *= -1;      //  Reverse the value to change the sort order
 		return returnValue;
 	}
