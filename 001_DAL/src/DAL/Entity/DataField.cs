@@ -228,7 +228,7 @@ namespace DAL.Entity
                         temp = Id.CompareTo(((DataField)obj).Id);
                         break;
                 }
-                if (SortDirection == SortDirection.Ascending)
+                if (SortDirection == SortDirection.Descending)
                     temp *= -1;
                 return temp;
             }
