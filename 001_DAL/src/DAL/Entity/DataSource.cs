@@ -202,7 +202,7 @@ namespace DAL.Entity
                     compareTo = (Int32)this.Id.CompareTo(((DataSource)obj).Id);
                     break;
             }
-            if (SortDirection == SortDirection.Ascending)
+            if (SortDirection == SortDirection.Descending)
                 compareTo *= -1;
             return compareTo;
         }
@@ -308,7 +308,7 @@ namespace DAL.Entity
                     compareTo = (Int32)Id.CompareTo(((DtDesignAcl)obj).Id);
                     break;
             }
-            if (SortDirection == SortDirection.Ascending)
+            if (SortDirection == SortDirection.Descending)
                 compareTo *= -1;
             return compareTo;
         }
@@ -607,7 +607,7 @@ namespace DAL.Entity
                     compareTo = (Int32)this.Id.CompareTo(((UserJob)obj).Id);
                     break;
             }
-            if (SortDirection == SortDirection.Ascending)
+            if (SortDirection == SortDirection.Descending)
                 compareTo *= -1;
             return compareTo;
         }
