@@ -321,8 +321,8 @@ namespace DAL.Entity
 					break;
 				case "DbDTName":
 					// A null DbDTName or DbDSName on this side gives -1. DbrealName, Dbschem,
-					// Dbcatalog, DbrefName and DbrefNameBak have no null check and throw
-					// NullReferenceException when this side is null.
+					// Dbcatalog, DbrefName and DbrefNameBak use String.Compare, which orders
+					// null before any other value.
 					returnValue = DbDTName ==null ? -1: DbDTName.CompareTo(((DataTables)obj).DbDTName);
 					break;
 				case "DbCreDate":
@@ -337,22 +337,22 @@ namespace DAL.Entity
 					returnValue = DbDSName ==null ? -1: DbDSName.CompareTo(((DataTables)obj).DbDSName);
 					break;
 				case "DbrealName":
-					returnValue = DbrealName.CompareTo(((DataTables)obj).DbrealName);
+					returnValue = String.Compare(DbrealName, ((DataTables)obj).DbrealName);
 					break;
 				case "Dbschem":
-					returnValue = Dbschem.CompareTo(((DataTables)obj).Dbschem);
+					returnValue = String.Compare(Dbschem, ((DataTables)obj).Dbschem);
 					break;
 				case "Dbcatalog":
-					returnValue = Dbcatalog.CompareTo(((DataTables)obj).Dbcatalog);
+					returnValue = String.Compare(Dbcatalog, ((DataTables)obj).Dbcatalog);
 					break;
 				case "DbrefName":
-					returnValue = DbrefName.CompareTo(((DataTables)obj).DbrefName);
+					returnValue = String.Compare(DbrefName, ((DataTables)obj).DbrefName);
 					break;
 				case "DbifView":
 					returnValue = DbifView.CompareTo(((DataTables)obj).DbifView);
 					break;
 				case "DbrefNameBak":
-					returnValue = DbrefNameBak.CompareTo(((DataTables)obj).DbrefNameBak);
+					returnValue = String.Compare(DbrefNameBak, ((DataTables)obj).DbrefNameBak);
 					break;
 				case "DbifReadOnly":
 					returnValue = DbifReadOnly.CompareTo(((DataTables)obj).DbifReadOnly);
@@ -364,8 +364,8 @@ namespace DAL.Entity
 					returnValue = Id.CompareTo(((DataTables)obj).Id);
 					break;
 			}
-			// reverse the return value when the direction is Ascending
-			if(SortDirection == SortDirection.Ascending)
+			// reverse the return value when the direction is Descending
+			if(SortDirection == SortDirection.Descending)
 				returnValue = returnValue * -1;
 			return returnValue;
 		}
