@@ -222,7 +222,7 @@ namespace DAL.Entity
                     goto case "Id";
             }
 
-            if (Department.SortDirection == SortDirection.Ascending)
+            if (Department.SortDirection == SortDirection.Descending)
                 result = result * -1;
 
             return result;
