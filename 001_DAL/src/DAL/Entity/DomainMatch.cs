@@ -130,14 +130,14 @@ namespace DAL.Entity
 					result = this.Id.CompareTo(((DomainMatch)obj).Id);
 					break;
 				case "DbPattern":
-					result = this.DbPattern.CompareTo(((DomainMatch)obj).DbPattern);
+					result = String.Compare(this.DbPattern, ((DomainMatch)obj).DbPattern);
 					break;
 				default : 
 					result = this.Id.CompareTo(((DomainMatch)obj).Id);
 					break;
 			} //end switch 
 			
-			if(SortDirection == SortDirection.Ascending)
+			if(SortDirection == SortDirection.Descending)
 				result *= -1; //invert 
 			
 			return result;
