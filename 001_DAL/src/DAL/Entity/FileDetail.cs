@@ -176,9 +176,9 @@ namespace DAL.Entity
                     compareTo = (Int32)this.Filesize.CompareTo(((FileDetail)obj).Filesize);
                     break;
                 case "Filecontent":
-                    // A null Filecontent on this side gives -1. Otherwise the two arrays are
-                    // compared by ArrayCompare.
-                    compareTo = (null == this.Filecontent) ? -1 : ArrayCompare(this.Filecontent, ((FileDetail)obj).Filecontent);
+                    // A null Filecontent on this side gives -1, and a null on the other side gives 1.
+                    // Otherwise the two arrays are compared by ArrayCompare.
+                    compareTo = (null == this.Filecontent) ? -1 : (null == ((FileDetail)obj).Filecontent) ? 1 : ArrayCompare(this.Filecontent, ((FileDetail)obj).Filecontent);
                     break;
                 case "Comment":
                     compareTo = (null == this.Comment) ? -1 : this.Comment.CompareTo(((FileDetail)obj).Comment);
@@ -194,7 +194,7 @@ namespace DAL.Entity
                     compareTo = (Int32)this.Id.CompareTo(((FileDetail)obj).Id);
                     break;
             }
-            if (SortDirection == System.Web.UI.WebControls.SortDirection.Ascending)
+            if (SortDirection == System.Web.UI.WebControls.SortDirection.Descending)
                 compareTo *= -1;
             return compareTo;
         }
