@@ -350,8 +350,8 @@ namespace DAL.Entity
 					returnValue = Id.CompareTo(((FillStd)obj).Id);
 					break;
 			}
-			// reverse the return value when the direction is Ascending
-			if(SortDirection == SortDirection.Ascending)
+			// reverse the return value when the direction is Descending
+			if(SortDirection == SortDirection.Descending)
 				returnValue = returnValue * -1;
 			return returnValue;
 		}
