@@ -159,7 +159,7 @@ namespace DAL.Entity {
             switch (SortExpression)
             {
             case "Dbprefix":
-                result = Dbprefix.CompareTo(((IdRule)obj).Dbprefix);
+                result = string.Compare(Dbprefix, ((IdRule)obj).Dbprefix);
                 break;
             case "DbymdStyle":
                 result = DbymdStyle.CompareTo(((IdRule)obj).DbymdStyle);
@@ -181,9 +181,9 @@ namespace DAL.Entity {
                 result = Id.CompareTo(((IdRule)obj).Id);
                 break;
             }
-            // Ascending negates the result, and any other direction returns it unchanged. With the
-            // defaults, the larger Id comes first.
-            if (SortDirection == SortDirection.Ascending)
+            // Descending negates the result, and any other direction returns it unchanged. With the
+            // defaults, the smaller Id comes first.
+            if (SortDirection == SortDirection.Descending)
                 result *= -1;
             return result;
         }
