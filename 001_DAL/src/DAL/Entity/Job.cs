@@ -127,20 +127,20 @@ namespace DAL.Entity
                     cr = this.Id.CompareTo(((Job)obj).Id);
                     break;
                 case "DbDeptId":
-                    cr = this.DbDeptId.CompareTo(((Job)obj).DbDeptId);
+                    cr = string.Compare(this.DbDeptId, ((Job)obj).DbDeptId);
                     break;
                 case "DbroleId":
                     cr = this.DbroleId.CompareTo(((Job)obj).DbroleId);
                     break;
                 case "DbjobName":
-                    cr = this.DbjobName == null ? -1 : this.DbjobName.CompareTo(((Job)obj).DbjobName);
+                    cr = string.Compare(this.DbjobName, ((Job)obj).DbjobName);
                     break;
                 default:
                     cr = this.Id.CompareTo(((Job)obj).Id);
                     break;
             }
 
-            if (SortDirection == SortDirection.Ascending)
+            if (SortDirection == SortDirection.Descending)
                 cr *= -1;
 
             return cr;
