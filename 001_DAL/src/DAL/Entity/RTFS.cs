@@ -364,10 +364,10 @@ namespace DAL.Entity
                         temp = DbFldId.CompareTo(((RTFS)obj).DbFldId);
                         break;
                     case "DbRtId":
-                        temp = DbRtId.CompareTo(((RTFS)obj).DbRtId);
+                        temp = string.Compare(DbRtId, ((RTFS)obj).DbRtId);
                         break;
                     case "DbSheetNo":
-                        temp = DbSheetNo.CompareTo(((RTFS)obj).DbSheetNo);
+                        temp = string.Compare(DbSheetNo, ((RTFS)obj).DbSheetNo);
                         break;
                     case "DbOccurNo":
                         temp = DbOccurNo.CompareTo(((RTFS)obj).DbOccurNo);
@@ -379,7 +379,7 @@ namespace DAL.Entity
                         temp = DbIDRule.CompareTo(((RTFS)obj).DbIDRule);
                         break;
                     case "DbDataRng":
-                        temp = DbDataRng.CompareTo(((RTFS)obj).DbDataRng);
+                        temp = string.Compare(DbDataRng, ((RTFS)obj).DbDataRng);
                         break;
                     case "DbRF":
                         temp = DbRF.CompareTo(((RTFS)obj).DbRF);
@@ -397,7 +397,7 @@ namespace DAL.Entity
                         temp = DbisIndex.CompareTo(((RTFS)obj).DbisIndex);
                         break;
                     case "DbFullName":
-                        temp = DbFullName.CompareTo(((RTFS)obj).DbFullName);
+                        temp = string.Compare(DbFullName, ((RTFS)obj).DbFullName);
                         break;
                     case "DbheadMark":
                         temp = DbheadMark.CompareTo(((RTFS)obj).DbheadMark);
@@ -438,7 +438,7 @@ namespace DAL.Entity
                         break;
                 }
 
-                if (SortDirection == SortDirection.Ascending)
+                if (SortDirection == SortDirection.Descending)
                     temp *= -1;
                 return temp;
             }
