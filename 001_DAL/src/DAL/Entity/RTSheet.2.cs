@@ -201,18 +201,17 @@ namespace DAL.Entity
         #region Methods
 
         /// <summary>
-        /// Returns 1 only when both arrays have the same length and bytes, otherwise -1; it never
-        /// returns 0. For example, {1,2} against {1,2} gives 1, and {1,2} against {1,3} gives -1.
+        /// Compares the arrays byte by byte, then by length; equal arrays give 0. For example,
+        /// {1,2} against {1,2} gives 0, and {1,2} against {1,3} gives -1.
         /// </summary>
         public int compareTo(byte[] obj, byte[] pro)
         {
-            if (obj.Length != pro.Length)
-                return -1;
-            for(int i=0;i<obj.Length;i++){
+            int n = Math.Min(obj.Length, pro.Length);
+            for(int i=0;i<n;i++){
                 if(obj[i]!=pro[i])
-                    return -1;
+                    return obj[i].CompareTo(pro[i]);
             }
-            return 1;
+            return obj.Length.CompareTo(pro.Length);
         }
 
         /// <summary>
@@ -247,7 +246,7 @@ namespace DAL.Entity
 				    break;
 				case "DbsheetXml":
                 	if(DbsheetXml != null)
-                		result=this.compareTo(((RTSheet)obj).DbsheetXml, DbsheetXml);
+                		result=((RTSheet)obj).DbsheetXml != null ? this.compareTo(DbsheetXml, ((RTSheet)obj).DbsheetXml) : 1;
                 	else
                 		result=-1;
                    break;
@@ -279,9 +278,9 @@ namespace DAL.Entity
                     result = Id.CompareTo(((RTSheet)obj).Id);
                     break;
             }
-            // With Ascending the sign is flipped: comparing Id 3 with Id 5 gives -1, and 1 is
+            // With Descending the sign is flipped: comparing Id 3 with Id 5 gives -1, and 1 is
             // returned.
-            if (SortDirection == SortDirection.Ascending)
+            if (SortDirection == SortDirection.Descending)
                 result *= -1;
             return result;
         }
