@@ -247,7 +247,7 @@ namespace DAL.Entity
                     break;
             }
 
-            if (SortDirection == SortDirection.Ascending)
+            if (SortDirection == SortDirection.Descending)
                 cr *= -1;
 
             return cr;
