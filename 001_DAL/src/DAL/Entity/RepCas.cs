@@ -505,7 +505,7 @@ namespace DAL.Entity {
         /// </summary>
         public static SortDirection SortDirection
         {
-            // This is static and shared like SortExpression. Only Ascending changes the result in
+            // This is static and shared like SortExpression. Only Descending changes the result in
             // CompareTo.
             set
             {
@@ -630,7 +630,7 @@ namespace DAL.Entity {
                 break;
             case "repTmp":
                 // Delegates to RepTmp's own CompareTo.
-                result = repTmp.CompareTo(((RepCas)obj).repTmp);
+                result = repTmp != null? repTmp.CompareTo(((RepCas)obj).repTmp) : -1;
                 break;
             case "DbFillDeptName":
                 result = DbFillDeptName!= null? DbFillDeptName.CompareTo(((RepCas)obj).DbFillDeptName) : -1;
@@ -654,7 +654,7 @@ namespace DAL.Entity {
                 result = DblstFiller.CompareTo(((RepCas)obj).DblstFiller);
                 break;
             case "DblstFillerName":
-                result = DblstFillerName.CompareTo(((RepCas)obj).DblstFillerName);
+                result = DblstFillerName!= null? DblstFillerName.CompareTo(((RepCas)obj).DblstFillerName) : -1;
                 break;
             case "DbbackUpdate":
                 result = DbbackUpdate.CompareTo(((RepCas)obj).DbbackUpdate);
@@ -686,10 +686,9 @@ namespace DAL.Entity {
                 result = Id.CompareTo(((RepCas)obj).Id);
                 break;
             }
-            // A direction of Ascending negates the field comparison, and any other direction
-            // returns it unchanged. With the defaults, the comparer puts the later Id first.
-            // Flipping this test reverses every sort built on this class.
-            if (SortDirection == SortDirection.Ascending)
+            // A direction of Descending negates the field comparison, and any other direction
+            // returns it unchanged. With the defaults, the comparer puts the earlier Id first.
+            if (SortDirection == SortDirection.Descending)
                 result *= -1;
             return result;
         }
