@@ -182,10 +182,10 @@ namespace Tests
             Report.SortExpression = "DbRepName";
             Report.SortDirection = System.Web.UI.WebControls.SortDirection.Descending;
             list.Sort();
-            Assert.AreSame(a, list[0]);
+            Assert.AreSame(b, list[0]);
             Report.SortDirection = System.Web.UI.WebControls.SortDirection.Ascending;
             list.Sort();
-            Assert.AreSame(b, list[0]);
+            Assert.AreSame(a, list[0]);
             Report.SortExpression = "Id";
         }
     }

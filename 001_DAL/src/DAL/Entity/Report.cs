@@ -499,7 +499,7 @@ namespace DAL.Entity
                     result = (this.DbRepNo != null) ? this.DbRepNo.CompareTo(((Report)obj).DbRepNo) : -1;
                     break;
                 case "DbRepName":
-                    result = this.DbRepName.CompareTo(((Report)obj).DbRepName);
+                    result = (this.DbRepName != null) ? this.DbRepName.CompareTo(((Report)obj).DbRepName) : -1;
                     break;
                 case "DbRepType":
                     result = this.DbRepType.CompareTo(((Report)obj).DbRepType);
@@ -579,7 +579,7 @@ namespace DAL.Entity
                     goto case "Id";
             }
 
-            if (Report.SortDirection == SortDirection.Ascending)
+            if (Report.SortDirection == SortDirection.Descending)
                 result = result * -1;
 
             return result;
