@@ -158,7 +158,7 @@ namespace DAL.Entity
                         temp = Id.CompareTo(((Role)obj).Id);
                         break;
                 }
-                if (SortDirection == SortDirection.Ascending)
+                if (SortDirection == SortDirection.Descending)
                     temp *= -1;
                 return temp;
             }
