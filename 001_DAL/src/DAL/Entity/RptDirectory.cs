@@ -143,9 +143,8 @@ namespace DAL.Entity
                     break;
                 case "DbSuperClass":
                     // This calls the parent's CompareTo under the same static SortExpression, so
-                    // it walks up both parent chains. If obj's parent is null, the type check in
-                    // the nested call throws InvalidCastException.
-                    compareTo = (null == DbSuperClass) ? -1 : DbSuperClass.CompareTo(((RptDirectory)obj).DbSuperClass);
+                    // it walks up both parent chains. If obj's parent is null, the result is 1.
+                    compareTo = (null == DbSuperClass) ? -1 : (null == ((RptDirectory)obj).DbSuperClass) ? 1 : DbSuperClass.CompareTo(((RptDirectory)obj).DbSuperClass);
                     break;
                 case "DbfullName":
                     compareTo = (null == DbfullName) ? -1 : DbfullName.CompareTo(((RptDirectory)obj).DbfullName);
@@ -157,7 +156,7 @@ namespace DAL.Entity
                     compareTo = (Int32)Id.CompareTo(((RptDirectory)obj).Id);
                     break;
             }
-            if (SortDirection == SortDirection.Ascending)
+            if (SortDirection == SortDirection.Descending)
                 compareTo *= -1;
             return compareTo;
         }
@@ -253,7 +252,7 @@ namespace DAL.Entity
             {
                 MyNHibernateUtil.closeSession(session);
             }
-            return re.DbRepName;
+            return re == null ? null : re.DbRepName;
 
         }
     }
