@@ -374,7 +374,7 @@ namespace DAL.Entity
                 case "Id":
                     // String.CompareTo uses the current culture, so the order of string fields can
                     // differ between cultures.
-                    compareResult = Id.CompareTo(((Rule)obj).Id);
+                    compareResult = string.Compare(Id, ((Rule)obj).Id);
                     break;
                 case "DbRuleName":
                     compareResult = DbRuleName.CompareTo(((Rule)obj).DbRuleName);
@@ -446,7 +446,7 @@ namespace DAL.Entity
                     break;
             }
 
-            if (SortDirection == SortDirection.Ascending) compareResult *= -1;
+            if (SortDirection == SortDirection.Descending) compareResult *= -1;
             return compareResult;
 
         }
