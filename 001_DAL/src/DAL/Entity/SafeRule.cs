@@ -269,7 +269,7 @@ namespace DAL.Entity
             }
 
 
-            if (SortDirection == System.Web.UI.WebControls.SortDirection.Ascending)
+            if (SortDirection == System.Web.UI.WebControls.SortDirection.Descending)
                 ret = ret * -1;
 
             return ret;
