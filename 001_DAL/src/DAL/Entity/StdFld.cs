@@ -202,7 +202,7 @@ namespace DAL.Entity
                     ret = DbkeyFld.CompareTo(((StdFld)obj).DbkeyFld);
                     break;
                 case "DbfkFld":
-                    ret = DbfkFld.CompareTo(((StdFld)obj).DbfkFld);
+                    ret = String.Compare(DbfkFld, ((StdFld)obj).DbfkFld);
                     break;
                 case "Dbfilter":
                     ret = Dbfilter != null ? Dbfilter.CompareTo(((StdFld)obj).Dbfilter) : -1;
@@ -217,7 +217,7 @@ namespace DAL.Entity
             }
 
 
-            if (SortDirection == System.Web.UI.WebControls.SortDirection.Ascending)
+            if (SortDirection == System.Web.UI.WebControls.SortDirection.Descending)
                 ret = ret * -1;
 
             return ret;
