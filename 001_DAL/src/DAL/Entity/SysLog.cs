@@ -286,7 +286,7 @@ public class SysLog : IComparable
 		else    returnValue = Id.CompareTo((obj as SysLog).Id);
 				
 
-		if (SortDirection == SortDirection.Ascending)
+		if (SortDirection == SortDirection.Descending)
 			returnValue *= -1;      //  Reverse the value to change the sort order
 			return returnValue;
 	}
