@@ -259,8 +259,8 @@ namespace DAL.Entity
 					returnValue = Id.CompareTo(((TaskInfo)obj).Id);
 					break;
 			}
-			// reverse the return value when the direction is Ascending
-			if(SortDirection == SortDirection.Ascending)
+			// reverse the return value when the direction is Descending
+			if(SortDirection == SortDirection.Descending)
 				returnValue = returnValue * -1;
 			return returnValue;
 		}
