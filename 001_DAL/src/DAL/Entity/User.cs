@@ -506,7 +506,7 @@ namespace DAL.Entity
 
 				}
 				 
-				 if(SortDirection == SortDirection.Ascending)
+				 if(SortDirection == SortDirection.Descending)
 					result = result * (-1); 
 				 
 				return result;
