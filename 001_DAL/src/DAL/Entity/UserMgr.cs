@@ -106,7 +106,7 @@ namespace DAL.Entity
                     compareVal =Convert.ToInt32( this.DbjobId).CompareTo(((UserMgr)obj).DbjobId);
                     break;
             }
-            if (SortDirection == SortDirection.Ascending) compareVal *= -1;
+            if (SortDirection == SortDirection.Descending) compareVal *= -1;
             return compareVal;
         }
 
