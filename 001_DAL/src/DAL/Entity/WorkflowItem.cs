@@ -212,7 +212,7 @@ namespace DAL.Entity
 							compareVal = this.WorkflowTemplate.CompareTo(((WorkflowItem)obj).WorkflowTemplate);
 							break;
 			}
-			if (SortDirection == SortDirection.Ascending) compareVal *= -1;
+			if (SortDirection == SortDirection.Descending) compareVal *= -1;
 			return compareVal;
 		}
 	}
