@@ -100,7 +100,7 @@ namespace DAL.Entity
                     goto case "Id";
             }
 
-            if (WorkflowJob.SortDirection == SortDirection.Ascending)
+            if (WorkflowJob.SortDirection == SortDirection.Descending)
                 result = result * -1;
 
             return result;
