@@ -281,7 +281,7 @@ namespace DAL.Entity
                 break;
             }
             // If ascending/desecnding, specify the sort direction
-            if (SortDirection == SortDirection.Ascending)
+            if (SortDirection == SortDirection.Descending)
                 cmpValue *= -1;
             return cmpValue;
         }
