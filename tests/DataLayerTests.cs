@@ -171,6 +171,9 @@ namespace Tests
             reader.NextPage();
             Assert.AreEqual(1, reader.CurrentData.Count);
             Assert.IsFalse(reader.HasNext);
+            // A count that fails leaves the page count at 1 and the data query's error is thrown.
+            PagedRepository broken = new PagedRepository("select count(*) from NoSuchEntity", "from NoSuchEntity");
+            Assert.ThrowsException<NHibernate.Hql.Ast.ANTLR.QuerySyntaxException>(() => broken.CreateReader().FirstPage());
         }
 
         [TestMethod]

@@ -168,19 +168,19 @@ namespace DAL
         public void LoadCachedData(ref int indexPage)
         {
             CountTotlePage();
-            if (indexPage > TotlePage)
-                indexPage = TotlePage;
+            if (indexPage > _totlePage)
+                indexPage = _totlePage;
             if (indexPage < 1)
                 indexPage = 1;
             int cachedBeginIndexPage = 0;
             // _cachedMaxPages / 2 is integer division, which gives 1 for a window of 3.
-            if (TotlePage > _cachedMaxPages && (indexPage - _cachedMaxPages / 2) > 0)
+            if (_totlePage > _cachedMaxPages && (indexPage - _cachedMaxPages / 2) > 0)
             {
-                if (TotlePage - _cachedMaxPages < indexPage)
+                if (_totlePage - _cachedMaxPages < indexPage)
                 {
                     // Near the end, the window is pinned to finish on the last page, so it still
                     // holds _cachedMaxPages pages.
-                    cachedBeginIndexPage = TotlePage - _cachedMaxPages + 1;
+                    cachedBeginIndexPage = _totlePage - _cachedMaxPages + 1;
                 }
                 else
                 {
