@@ -63,9 +63,9 @@ namespace DAL.Util
         /// <param name="strConnection">Conneciton connection string</param>
         private static void CreateNewConnection(string strConnection)
         {
-            // Any failure is logged at Info and Debug and is not rethrown. cfg may then already
-            // hold the new Configuration while sessionFactory and currentSession keep their
-            // earlier values.
+            // Any failure is logged at Info and Debug and is not rethrown. cfg is then cleared so
+            // that the next InitDBConnection call builds again, while sessionFactory and
+            // currentSession keep their earlier values.
             try
             {
                 cfg = new NHibernate.Cfg.Configuration();
@@ -88,6 +88,7 @@ namespace DAL.Util
             {
                 SingletonLogger.Instance.Info(ex.Message);
                 SingletonLogger.Instance.Debug(ex.Message + ex.StackTrace);
+                cfg = null;
             }            
         }
 
