@@ -483,7 +483,13 @@ namespace UI.Template
                 process.Exited += delegate(object s, EventArgs a)
                 {
                     //删除临时文件
-                    File.Delete(downPath);
+                    try
+                    {
+                        File.Delete(downPath);
+                    }
+                    catch (IOException)
+                    {
+                    }
                 };
                 process.Start();
             }
