@@ -39,9 +39,9 @@ namespace UI.Template
             // The cast runs on the caller's thread, so an argument of the wrong type throws here
             // rather than on the new thread.
             ITemplateStrategy_Excel theTargetExcelTemplate = (ITemplateStrategy_Excel)oTemplateStrategy_Excel;
-            // This thread gets no apartment state, so it runs as MTA, unlike the STA threads in
-            // TemplateCreateDialog.
+            // This thread runs as STA, like the threads in TemplateCreateDialog.
             Thread threadShowDialog = new Thread(new ParameterizedThreadStart(ShowEditItemDialoginNewThread));
+            threadShowDialog.SetApartmentState(ApartmentState.STA);
             threadShowDialog.Start(theTargetExcelTemplate);
         }
 
