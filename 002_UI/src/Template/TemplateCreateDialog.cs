@@ -82,10 +82,11 @@ namespace UI.Template
 
         internal void showCloseTemplateDataDialog(object oTemplateStrategy_Excel)
         {
-            // No type check and no STA here, unlike the save-data path; a wrong type throws
+            // No type check here, unlike the save-data path; a wrong type throws
             // InvalidCastException on the caller's thread.
             ITemplateStrategy_Excel theTargetExcelTemplate = (ITemplateStrategy_Excel)oTemplateStrategy_Excel;
             Thread threadShowDialog = new Thread(new ParameterizedThreadStart(ShowCloseTemplateDialoginNewThread));
+            threadShowDialog.SetApartmentState(ApartmentState.STA);
             threadShowDialog.Start(theTargetExcelTemplate);
         }
 
