@@ -85,7 +85,8 @@ namespace UI.Template
             BO.Template.ITemplateStrategy_Excel t = (BO.Template.ITemplateStrategy_Excel)oTemplateStrategy_Excel;
 
             System.Threading.Thread diaEditItemThread = new System.Threading.Thread(new System.Threading.ParameterizedThreadStart(ShowEditItemDialoginNewThread));
-            // Unlike the create dialog, this thread is started without setting STA.
+            // Like the create dialog, this thread is started with STA set.
+            diaEditItemThread.SetApartmentState(System.Threading.ApartmentState.STA);
             diaEditItemThread.Start(t);
 
 
