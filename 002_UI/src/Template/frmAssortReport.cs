@@ -54,9 +54,9 @@ namespace UI.Template
             //增加上级分类的可选范围，删除本报表分类
             foreach (string strTemp in ala)
             {
-                // Only the category's exact full name is dropped, so it cannot be picked as its
-                // own parent.
-                if (!strTemp.Equals(repDirectory.DbfullName))
+                // The category's own full name and those of its descendants are dropped, so none
+                // of them can be picked as its parent.
+                if (!strTemp.Equals(repDirectory.DbfullName) && !strTemp.StartsWith(repDirectory.DbfullName + ",", StringComparison.Ordinal))
                     comboBox1.Items.Add(strTemp);
             }
 
