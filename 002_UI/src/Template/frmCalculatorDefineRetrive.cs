@@ -529,8 +529,8 @@ namespace UI.Template
             //设置其它信息
             if (rbtnListAllResult.Checked) m_oCurrentCalculator.ShowResultNumber = 0;
 
-            // The key filter blocks typed non-digits, but Convert.ToInt32 still throws
-            // FormatException on an empty box and OverflowException past Int32.MaxValue.
+            // The key filter blocks typed non-digits, and ValidateInput (OK) and btnSaveAs_Click
+            // reject a box that Convert.ToInt32 cannot read before they get here.
             if (rbtnListBefore.Checked) m_oCurrentCalculator.ShowResultNumber = Convert.ToInt32(txtNumber.Text);
 
             if (chkListOnceofSameItem.Checked) m_oCurrentCalculator.IsDistinctShow = true;
@@ -567,12 +567,17 @@ namespace UI.Template
             {
                 //公式不能同名
                 string strdcname = IsCalculatorNameDuplicated(m_oCurrentCalculator, txtName.Text);
+                int nNumber;
                 if (strdcname != "") return strdcname;
                 else if (m_oSourceTables == null || m_oSourceTables.Count == 0)
                     return "请选择源数据表！";
                 else if (m_oFillExpression == null || (m_oFillExpression != null && m_oFillExpression.Count == 0))
                 {
                     return "请选择填充方式！";
+                }
+                else if (rbtnListBefore.Checked && !int.TryParse(txtNumber.Text, out nNumber))
+                {
+                    return "请输入正确的显示条数！";
                 }
                 else return "";
             }
@@ -654,6 +659,12 @@ namespace UI.Template
                     if (strdcname != "")
                     {
                         MessageBox.Show(strdcname, "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        return;
+                    }
+                    int nNumber;
+                    if (rbtnListBefore.Checked && !int.TryParse(txtNumber.Text, out nNumber))
+                    {
+                        MessageBox.Show("请输入正确的显示条数！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         return;
                     }
 
