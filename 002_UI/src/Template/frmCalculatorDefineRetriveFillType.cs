@@ -240,12 +240,9 @@ namespace UI.Template
                     {
                         cmbDynamic.Top += dgrdFillExpression.Rows[i].Height;
                     }
-                    // m_iDataFieldTop is the vertical scroll value, taken here as a count of rows
-                    // scrolled off the top. It is subtracted so the combo lands on the visible
-                    // cell. With rows of 23 pixels, a click on row 5 after scrolling 3 rows gives
-                    // a top of grid top + header height + 5*23 - 3*23, which is 46 pixels below
-                    // the header.
-                    cmbDynamic.Top = cmbDynamic.Top - m_iDataFieldTop * dgrdFillExpression.Rows[e.RowIndex].Height;
+                    // The grid's vertical scrolling offset, in pixels, is subtracted so the combo
+                    // lands on the visible cell.
+                    cmbDynamic.Top = cmbDynamic.Top - dgrdFillExpression.VerticalScrollingOffset;
                     // The Tag holds the clicked cell so that cmbDynamic_Leave knows where to write
                     // the chosen text back.
                     cmbDynamic.Tag = dgrdFillExpression.Rows[e.RowIndex].Cells[e.ColumnIndex];
@@ -309,8 +306,8 @@ namespace UI.Template
                     TemplateDataTable tempTable = (TemplateDataTable)table;
                     if (tempTable.DataTableName.Equals(cboFillTable.SelectedItem.ToString()))
                     {
-                        ExcelDefItemDBinfo oDataField=tempTable.DataFieldList[dgrdFillExpression.CurrentRow.Index];
-                        strDataFieldType = oDataField.getCSharpType();
+                        ExcelDefItemDBinfo oDataField=FindDataField(tempTable, dgrdFillExpression.CurrentRow.Cells[(int)enDataGridColumnType.目的字段].Value);
+                        strDataFieldType = oDataField != null ? oDataField.getCSharpType() : "";
                         strExpression = "";
                     }
                 }
@@ -322,8 +319,8 @@ namespace UI.Template
                     TemplateDataTable tempTable = (TemplateDataTable)table;
                     if (tempTable.DataTableName.Equals(cboFillTable.SelectedItem.ToString()))
                     {
-                        ExcelDefItemDBinfo oDataField=tempTable.DataFieldList[dgrdFillExpression.CurrentRow.Index];
-                        strDataFieldType = oDataField.getCSharpType();
+                        ExcelDefItemDBinfo oDataField=FindDataField(tempTable, dgrdFillExpression.CurrentRow.Cells[(int)enDataGridColumnType.目的字段].Value);
+                        strDataFieldType = oDataField != null ? oDataField.getCSharpType() : "";
                         strExpression = dgrdFillExpression.CurrentRow.Cells[0].Value.ToString();
                     }
                 }
@@ -333,6 +330,17 @@ namespace UI.Template
             // A null or empty result from the expression editor keeps the existing expression.
             if (strExpress != null && !strExpress.Equals(""))
                 dgrdFillExpression.CurrentRow.Cells[0].Value = strExpress;
+        }
+
+        private ExcelDefItemDBinfo FindDataField(TemplateDataTable tbl, object oFieldName)
+        {
+            string strName = oFieldName == null ? null : oFieldName.ToString();
+            foreach (ExcelDefItemDBinfo db in tbl.DataFieldList)
+            {
+                if (db.DataFieldName != null && db.DataFieldName.Equals(strName))
+                    return db;
+            }
+            return null;
         }
 
         private void btnEmpty_Click(object sender, EventArgs e)
