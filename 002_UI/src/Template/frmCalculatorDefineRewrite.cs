@@ -550,6 +550,7 @@ namespace UI.Template
                 // The selected row's Tag supplies the target field. Its type is passed so the
                 // expression editor can check the result type.
                 ExcelDefItemDBinfo dbInfo = (ExcelDefItemDBinfo)dgrdRewrite.CurrentRow.Tag;
+                if (dbInfo == null) return;
                 string destType = dbInfo.getInnerType();
                 string expression = (string)dgrdRewrite.CurrentRow.Cells[1].Value;
                 // The placeholder is cleared so the editor opens empty instead of showing the
