@@ -861,7 +861,7 @@ namespace UI.Template
         private void frmCreateTemplateDialog_Load(object sender, EventArgs e)
         {
             // With these tabs removed, their controls keep their designer values unless
-            // ShowTemplateInfo sets them; radDefault, for example, stays checked.
+            // ShowTemplateInfo sets them; radDefaul, for example, stays checked.
             tabCl.TabPages.Remove(tabPageAdvance);
             //创建界面中禁用
             tabCl.TabPages.Remove(tabPageIndex);
@@ -1133,16 +1133,16 @@ namespace UI.Template
             #endregion
 
             #region 显示编辑模板高级设置
-            this.radDefaul.Checked = oTemplate.PrintSetting.UserDefinedForIEPrinting;
+            this.radDefault.Checked = oTemplate.PrintSetting.UserDefinedForIEPrinting;
 
-            this.radCustom.Checked = oTemplate.PrintSetting.UserDefinedForIEPrinting;
+            this.radCustom.Checked = !oTemplate.PrintSetting.UserDefinedForIEPrinting;
 
             this.txtPangHead.Text = oTemplate.PrintSetting.Header;
 
             this.txtPageFoot.Text = oTemplate.PrintSetting.Footer;
             this.radPortrait.Checked = oTemplate.PrintSetting.PrintDerector;
 
-            this.radLce.Checked = oTemplate.PrintSetting.PrintDerector;
+            this.radLce.Checked = !oTemplate.PrintSetting.PrintDerector;
 
             this.txtLeft.Text = Convert.ToString(oTemplate.PrintSetting.lSpace);
 
