@@ -398,10 +398,12 @@ namespace UI.Template
                                     }
                                 }
                             }
-                            // Loading and cloning run inside the report loop, after that report's
-                            // versions are checked. A failed load or clone continues to the next
-                            // report and retries the same selected item, and success ends the loop
-                            // with break.
+                            // Loading and cloning run only in the last pass of the report loop,
+                            // after every report's versions are checked. A failed load or clone
+                            // continues, which ends the loop, and success ends the loop with
+                            // break.
+                            if (i < alReports.Count - 1)
+                                continue;
                             string strID = this.lvwVersion.SelectedItems[0].Name.ToString();
                             // Item Name holds the RepTmp id set in ShowReportAllVersion.
                             ExcelTemplate tempalteOld = ExcelTemplate.LoadTemplate(strID);
