@@ -22,17 +22,21 @@ namespace UI.Template
         private String m_ocatalog;          //用来存储数据源中选的数据库
         private IList m_oDataDomains;
         /// <summary>
-        /// Starts true. CreateDtDesignAcl sets it to false when fewer grants are checked than are
-        /// stored. That switches the edit path from adding grants to removing them, and nothing
-        /// here sets it back to true.
+        /// Stays true, so the edit path always adds newly checked grants. Stored grants whose
+        /// check mark was removed are collected in m_oRemovedAcls.
         /// </summary>
         private bool addDtDesignAcl = true; //用来标记数据表使用权限中是否添加了;
+        /// <summary>
+        /// Stored grants that no longer have a check mark, filled by CreateDtDesignAcl in edit mode.
+        /// </summary>
+        private ArrayList m_oRemovedAcls = new ArrayList();
+        private String m_oDSName;           //数据源名称
         private DataTables m_oDataTable;            //要新注册的数据表
         private DtDesignAcl m_oDtDesignAcl;         //数据表的使用权限,包括提取和回写
         private DataField m_oDataField;             //数据表的字段
         /// <summary>
-        /// Holds the result of the last CreateDtDesignAcl. UpdataFunction reads it later, so it
-        /// must stay a field rather than a local.
+        /// Holds the result of the last CreateDtDesignAcl, the grants to add. It is kept as a
+        /// field rather than a local.
         /// </summary>
         private ArrayList all = new ArrayList();
         private EntityUtilites m_oEntityUtilitesObject;  //访问数据库从对象
@@ -83,15 +87,17 @@ namespace UI.Template
             // In edit mode the catalog comes from the stored table. It is part of DbrefName when
             // the table is saved again.
             m_ocatalog = dt.Dbcatalog;
+            m_oDSName = dt.DbDSName;
         }
         
         public void showDataTableInfo(String tableName, String outDataSourceName, String outDataBaseName)
         {
             m_ocatalog = outDataBaseName;
+            m_oDSName = outDataSourceName;
             this.txtTableName.Text = tableName;
             this.txtTableName.Enabled = false;
             // The display name starts with the data source and an underscore. CreateDataTables
-            // later splits on '_' to get DbDSName back, e.g. "src_orders" gives "src".
+            // takes DbDSName from the data source name kept here, not from the display name.
             this.txtViewName.Text = outDataSourceName + "_" + this.txtTableName.Text;
             this.listTableStruct = getTableStruct(tableName, outDataSourceName);
             int i;                //循环计数器
@@ -373,14 +379,14 @@ namespace UI.Template
         {
             try
             {
-                // In removal mode, the grants collected in 'all' are deleted from the database
+                // The unticked grants collected in m_oRemovedAcls are deleted from the database
                 // before the table itself is updated.
-                if (!addDtDesignAcl)
+                if (m_oRemovedAcls.Count != 0)
                 {
-                    if (all != null && all.Count != 0)
+                    if (m_oRemovedAcls != null && m_oRemovedAcls.Count != 0)
                     {
-                        for (int i = 0; i < all.Count; i++)
-                            m_oEntityUtilitesObject.removeDtDesignAcl((DtDesignAcl)all[i]);
+                        for (int i = 0; i < m_oRemovedAcls.Count; i++)
+                            m_oEntityUtilitesObject.removeDtDesignAcl((DtDesignAcl)m_oRemovedAcls[i]);
                     }
                 }
                 
@@ -515,8 +521,8 @@ namespace UI.Template
                     al.Add(m_oDtDesignAcl);
                 }
             }
-            if (al.Count < m_oDataTable.dtDesignAcls.Count)
-                addDtDesignAcl = false;
+            ArrayList checkedAl = new ArrayList(al);
+            m_oRemovedAcls.Clear();
             if (isloadDataTables)
             {
                 int j;
@@ -537,19 +543,18 @@ namespace UI.Template
                         }
                     }
                 }
-                if (!addDtDesignAcl)
                 {
-                    // Removal mode: 'al' is replaced by the stored grants that no longer have a
-                    // check mark. CreateDataTables and UpdataFunction then remove exactly these.
+                    // The stored grants that no longer have a check mark are collected in
+                    // m_oRemovedAcls. CreateDataTables and UpdataFunction then remove exactly these.
                     ArrayList tempAl = new ArrayList();
                     Boolean b=true;
                     IList ilAcl = m_oDataTable.dtDesignAcls;
                     for (j = 0; j < ilAcl.Count; j++)
                     {
                         b = true;
-                        for(i=0;i<al.Count;i++)
+                        for(i=0;i<checkedAl.Count;i++)
                         {
-                           if (((DtDesignAcl)al[i]).users.Id == ((DtDesignAcl)ilAcl[j]).users.Id && ((DtDesignAcl)al[i]).DbAuthType == ((DtDesignAcl)ilAcl[j]).DbAuthType)
+                           if (((DtDesignAcl)checkedAl[i]).users.Id == ((DtDesignAcl)ilAcl[j]).users.Id && ((DtDesignAcl)checkedAl[i]).DbAuthType == ((DtDesignAcl)ilAcl[j]).DbAuthType)
                            {
                               b=false;
                               break;
@@ -558,12 +563,12 @@ namespace UI.Template
                         if(b)
                           tempAl.Add(ilAcl[j]);  
                     }
-                    al.Clear();
+                    m_oRemovedAcls.Clear();
                     if (tempAl != null && tempAl.Count != 0)
                     {
                         for (i = 0; i < tempAl.Count; i++)
                         {
-                            al.Add((DtDesignAcl)tempAl[i]);
+                            m_oRemovedAcls.Add((DtDesignAcl)tempAl[i]);
                         }
                     }
                 }
@@ -618,8 +623,7 @@ namespace UI.Template
             m_oDataTable.Dbschem = "dbo";
             m_oDataTable.DbrealName = this.txtTableName.Text;   //实际表名
             m_oDataTable.DbifView = 0;
-            String[] s= txtViewName.Text.Split('_');
-            m_oDataTable.DbDSName = s[0];   //数据源
+            m_oDataTable.DbDSName = m_oDSName;   //数据源
             m_oDataTable.DbCreDate = DateTime.Now;
             m_oDataTable.Dbcatalog = m_ocatalog;
             m_oDataTable.DbifReadOnly = 0;
@@ -637,8 +641,8 @@ namespace UI.Template
             {
                 m_oDataTable.addDataFields((DataField)al[i]);
             }
-            // Must run after the fields are rebuilt and before the grants are merged. Its result
-            // also sets addDtDesignAcl, which the branches below test.
+            // Must run after the fields are rebuilt and before the grants are merged. It also
+            // fills m_oRemovedAcls, which the branches below use.
             all = CreateDtDesignAcl();
             //将所有创建数据库表使用权限加入到DataTables对象中
             if (isloadDataTables)
@@ -650,14 +654,14 @@ namespace UI.Template
                     for(int i=0;i<all.Count;i++)
                         m_oDataTable.addDtDesignAcl((DtDesignAcl)all[i]);
                 }
-                if (!addDtDesignAcl)
+                if (m_oRemovedAcls.Count != 0)
                 {
-                    for(int i=0;i<all.Count;i++)
+                    for(int i=0;i<m_oRemovedAcls.Count;i++)
                     {
                        for(int j=0;j<m_oDataTable.dtDesignAcls.Count;j++)
                        {
-                          if(((DtDesignAcl)all[i]).users.Id==((DtDesignAcl)m_oDataTable.dtDesignAcls[j]).users.Id
-                             && ((DtDesignAcl)all[i]).DbAuthType == ((DtDesignAcl)m_oDataTable.dtDesignAcls[j]).DbAuthType)
+                          if(((DtDesignAcl)m_oRemovedAcls[i]).users.Id==((DtDesignAcl)m_oDataTable.dtDesignAcls[j]).users.Id
+                             && ((DtDesignAcl)m_oRemovedAcls[i]).DbAuthType == ((DtDesignAcl)m_oDataTable.dtDesignAcls[j]).DbAuthType)
                           {
                              m_oDataTable.removeDtDesignAcl((DtDesignAcl)m_oDataTable.dtDesignAcls[j]);   
                           }                              
