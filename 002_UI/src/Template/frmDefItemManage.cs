@@ -454,9 +454,9 @@ namespace UI.Template
         private void EnableExpressButton(string strConstraintName)
         {
             ArrayList alFillStd = getFillStd();
-            // The button state is changed only for names longer than 6 characters that match a
-            // fill standard. Otherwise it keeps its previous state.
-            if (strConstraintName.Length > 6)
+            // The button state is changed only for non-empty names that match a fill standard.
+            // Otherwise it keeps its previous state.
+            if (!string.IsNullOrEmpty(strConstraintName))
             {
                 foreach (FillStd omodel in alFillStd)
                 {
@@ -666,7 +666,7 @@ namespace UI.Template
             if (cboContrainst.Focused)
             {
                 dgdField.CurrentRow.Cells[9].Value = cboContrainst.Text;
-                EnableExpressButton(cboContrainst.Text);
+                EnableExpressButton(cboContrainst.Text.Replace("数据规范--", ""));
                 if (isFieldValueChange(dgdField.CurrentRow.Index)) btnEditfield.Enabled = true;
                 else btnEditfield.Enabled = false;
             }
@@ -709,7 +709,7 @@ namespace UI.Template
             frmExpression dlg = new frmExpression();
             IList<TemplateDataTable> oDataTables = m_oCurrentTemplate.GetTemplateTables();
             TemplateDataTable oTable = null;
-            string strConstraintName = cboContrainst.Text;
+            string strConstraintName = cboContrainst.Text.Replace("数据规范--", "");
             oTable = getConstrainDataTable(oTable, strConstraintName);
             IList<TemplateDataTable> iList_AllTable = new List<TemplateDataTable>();
             iList_AllTable.Add(oTable);
@@ -898,10 +898,10 @@ namespace UI.Template
                 if (strRule.Contains("数据规范")) {
                     foreach (FillStd omodel in m_oFillStd)
                     {
-                        // Cell 9 holds text such as "数据规范--名称". Splitting on '-' yields three
-                        // parts, the middle one empty, so temp[2] is the bare rule name that is
+                        // Cell 9 holds text such as "数据规范--名称". Splitting on '-' into at most three
+                        // parts leaves the middle one empty, so temp[2] is the whole rule name that is
                         // compared with DbStdName or DbidName.
-                        string[] temp = strRule.Split('-');
+                        string[] temp = strRule.Split(new char[] { '-' }, 3);
                         if (omodel.DbStdName.Equals(temp[2]))
                         {
                             ExcelDefItemConstraintInfo sdInfo = ExcelDefItemConstraintInfo.LoadFromFillStd(omodel);
@@ -910,7 +910,7 @@ namespace UI.Template
                     }
                 }
                 if (strRule.Contains("自动编号")) {
-                    string[] temp = strRule.Split('-');
+                    string[] temp = strRule.Split(new char[] { '-' }, 3);
                     foreach (DAL.Entity.IdRule idRule in m_oIdRule)
                     {
                         if (idRule.DbidName.Equals(temp[2]))
@@ -956,11 +956,9 @@ namespace UI.Template
                     iTop = iTop + dgdField.Rows[i].Height;
                 }
                 iLeft = iLeft - m_iDataFieldLeft;
-                // Horizontal scroll is kept in pixels, while the vertical value is used as a count
-                // of rows scrolled past and multiplied by the clicked row's height. Example:
-                // header 20, grid top 50, clicked row 3 with 23-pixel rows, vertical value 1 gives
-                // 20 + 50 + 3*23 - 1*23 = 116.
-                iTop = iTop - m_iDataFieldTop * dgdField.Rows[m_iCurrentRowIndex].Height;
+                // Both scroll offsets are in pixels. Example: header 20, grid top 50, clicked row 3
+                // with 23-pixel rows, scrolled by one row gives 20 + 50 + 3*23 - 23 = 116.
+                iTop = iTop - dgdField.VerticalScrollingOffset;
 
                 cmbFieldType.Left = iLeft;
                 cmbFieldType.Width = dgdField.Columns[m_iCurrentColumnIndex].Width;
@@ -1106,6 +1104,7 @@ namespace UI.Template
                 if (ePositionStyle == enumExcelPositionInfoStyle.BlockRight && iColumnIndex == 5) return;
                 if (ePositionStyle == enumExcelPositionInfoStyle.BlockDown && iColumnIndex == 4) return;
 
+                if (dgrdTable.Rows[iRowIndex].Cells[iColumnIndex].Value == null) return;
                 m_iCurrentTableColumnIndex = iColumnIndex;
                 m_iCurrentTableRowIndex = iRowIndex;
 
