@@ -335,6 +335,9 @@ namespace UI.Template
 
             }
             string profix2 = "";
+            short size;
+            if (!flag && !short.TryParse(this.txt_size.Text, out size))
+                return this.txt_example.Text;
             // With flag false the sequence width comes from txt_size. With flag true it is always
             // 3 digits. For example, prefix "PO", YYMM and width 4 give "PO" + the two year digits
             // + the two month digits + "0001".
@@ -352,6 +355,12 @@ namespace UI.Template
             string context = this.txt_number.Text;
             if (!checkStringError(context))
                 return;
+            short noStyle;
+            if (!short.TryParse(this.txt_size.Text, out noStyle))
+            {
+                MessageBox.Show(this, "请在位数文本框输入数字", "提示信息", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return;
+            }
             IdRule ir = createIdRule();
             m_oEntityUtilitesObject = EntityUtilites.getInstance();
             // isLoadAutoNo picks insert for the parameterless constructor and update for the
@@ -365,6 +374,8 @@ namespace UI.Template
                 catch (Exception ee)
                 {
                     MessageBox.Show("保存自动定义编号错误！错误信息：" + ee.Message, "提示信息", MessageBoxButtons.OK);
+                    m_oidrule = null;
+                    return;
                 }
             }
             if (this.isLoadAutoNo)
@@ -376,6 +387,7 @@ namespace UI.Template
                 catch (Exception ee)
                 {
                     MessageBox.Show("修改自动定义编号错误！错误信息：" + ee.Message, "提示信息", MessageBoxButtons.OK);
+                    return;
                 }
             }
             if (this.chk_reset.Checked)
