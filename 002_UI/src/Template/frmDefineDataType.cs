@@ -146,7 +146,15 @@ namespace UI.Template
                 bool isOrError=this.checkStringError(name);
                 if(isOrError){
                  // In edit mode this changes the caller's object before the update runs.
-                 m_oDataDomain= createDataDomain();
+                 try
+                 {
+                   m_oDataDomain= createDataDomain();
+                 }
+                 catch (Exception ex)
+                 {
+                   MessageBox.Show("自定义数据类型输入错误！错误信息："+ex.Message, "提示信息", MessageBoxButtons.OK); 
+                   return ;
+                 }
                  if(isLoadDataType == false){
                    try
                    { 
@@ -155,6 +163,7 @@ namespace UI.Template
                    catch (Exception ex)
                    {
                      MessageBox.Show("保存自定义数据类型错误！错误信息："+ex.Message, "提示信息", MessageBoxButtons.OK); 
+                     m_oDataDomain = null;
                      // Returning keeps the dialog open so the user can correct the input or
                      // cancel.
                      return ;
@@ -187,8 +196,8 @@ namespace UI.Template
                     dataDomain.DbD=0;
                   }else{
                     dataDomain.DbInnerType="decimal("+maxLength+","+point+")";
-                    // Empty text, or a value above 32767, throws here, which is outside the save
-                    // and update try blocks.
+                    // Empty text, or a value above 32767, throws here; btn_ok_Click catches it and
+                    // keeps the dialog open.
                     dataDomain.DbD=Convert.ToInt16(point);
                     dataDomain.DbL=Convert.ToInt16(maxLength);            
                   }  
