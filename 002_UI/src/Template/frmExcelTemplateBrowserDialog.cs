@@ -56,7 +56,8 @@ namespace UI.Template
                         if (((DAL.Entity.Report)(ilAllReject[ii])).Id.ToString().Equals(temlateid))
                         {
                           
-                            dgvTemplate.Rows[ii].Cells[0].Selected = true;
+                            dgvTemplate.CurrentCell = dgvTemplate.Rows[ii].Cells[0];
+                            lvwTemplateVersion.Items.Clear();
                             ShowReportAllVersion(dgvTemplate.CurrentRow.Tag as DAL.Entity.Report);
                         }
                     }
@@ -106,11 +107,11 @@ namespace UI.Template
                 {
                     if (lvwTemplateVersion.SelectedItems[0].Name != null)
                     {
-                        m_strSelectedTemplateID = lvwTemplateVersion.SelectedItems[0].Name;
+                        string strDeleteID = lvwTemplateVersion.SelectedItems[0].Name;
 
                         try
                         {
-                            bool blReusult = m_umUIManagerObject.NotifyHandler(ConstantString.Event_DeleteTemplate, m_strSelectedTemplateID);
+                            bool blReusult = m_umUIManagerObject.NotifyHandler(ConstantString.Event_DeleteTemplate, strDeleteID);
                             if (blReusult)
                             {
                                 MessageBox.Show("删除模板'" + strTemplateName + "'成功！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -127,12 +128,12 @@ namespace UI.Template
                                         // selected and then row 0 is removed.
                                         if (CurrentIndex >= 1)
                                         {
-                                            dgvTemplate.Rows[CurrentIndex - 1].Cells[0].Selected = true;
+                                            dgvTemplate.CurrentCell = dgvTemplate.Rows[CurrentIndex - 1].Cells[0];
                                             dgvTemplate.Rows.RemoveAt(CurrentIndex);
                                         }
                                         else
                                         { 
-                                            dgvTemplate.Rows[CurrentIndex + 1].Cells[0].Selected = true;
+                                            dgvTemplate.CurrentCell = dgvTemplate.Rows[CurrentIndex + 1].Cells[0];
                                             dgvTemplate.Rows.RemoveAt(CurrentIndex);
                                         }
                                         //在加载一次当选中行的版本
@@ -140,6 +141,7 @@ namespace UI.Template
                                         if (dgvTemplate.Rows.Count != 0 && dgvTemplate.CurrentRow!=null && 
                                             dgvTemplate.CurrentRow.Tag!=null && dgvTemplate.CurrentRow.Tag is DAL.Entity.Report)
                                         {
+                                            lvwTemplateVersion.Items.Clear();
                                             ShowReportAllVersion(dgvTemplate.CurrentRow.Tag as DAL.Entity.Report);
                         
                                         }
@@ -151,12 +153,13 @@ namespace UI.Template
                                         // keeps one empty row with no Tag, so no versions are
                                         // loaded for it.
                                         this.dgvTemplate.Rows.Add();
-                                        this.dgvTemplate.Rows[CurrentIndex + 1].Cells[0].Selected = true;
+                                        this.dgvTemplate.CurrentCell = this.dgvTemplate.Rows[CurrentIndex + 1].Cells[0];
                                         dgvTemplate.Rows.RemoveAt(CurrentIndex);
                                     }
                                 }
                                 // The selected version is gone, so the version buttons stay
                                 // disabled until another version is selected.
+                                lvwTemplateVersion.Items.RemoveByKey(strDeleteID);
                                 btnOpen.Enabled = false;
                                 btnDel.Enabled = false;
                                 btnChange.Enabled = false;
@@ -446,7 +449,7 @@ namespace UI.Template
         /// <returns>没有选择或选择新建或选择取消时为空，否则非空</returns>
         internal string getSelectTemplateID()
         {
-            // ShowDialog blocks until Close. The ID is set only by Open or Delete. An empty string
+            // ShowDialog blocks until Close. The ID is set only by Open. An empty string
             // is returned as null.
             ShowDialog();
             if (m_strSelectedTemplateID != null && m_strSelectedTemplateID != "")   return m_strSelectedTemplateID;
@@ -478,9 +481,11 @@ namespace UI.Template
                             oReportTemplate.report.DbCurVer = oReportTemplate.DbVerNo;
                                 
                             m_oEntityUtilites.updateRepTmp(oReportTemplate);
-                        // Selecting the same item again raises SelectedIndexChanged, which updates
-                        // the caption of the toggle button.
-                        lvwTemplateVersion.Items[(lvwTemplateVersion.SelectedItems[0].Index)].Selected = true;
+                        // The item icons and the caption of the toggle button are updated.
+                        foreach (ListViewItem oItem in lvwTemplateVersion.Items)
+                            if (oItem.Tag is DAL.Entity.RepTmp)
+                                oItem.ImageIndex = ((DAL.Entity.RepTmp)oItem.Tag).DbVerNo == oReportTemplate.report.DbCurVer ? 0 : 1;
+                        lvwTemplateVersion_SelectedIndexChanged(lvwTemplateVersion, EventArgs.Empty);
                     }
 
                    
