@@ -391,10 +391,11 @@ namespace UI.Template
                     {
                         sIfContent = oStrFun.Name.Substring(nIndexL + 1, nIndexR - nIndexL - 1);
                         // The offsets are found in the function name and added to the insertion
-                        // start recorded above. For example, with a name whose '<' is at index 2
-                        // and whose placeholder is 1 character long, the selection begins at
-                        // selstart + 3 and covers 3 characters.
-                        txtExpression.Select(selstart+nIndexL+1, sIfContent.Length+2);
+                        // start recorded above, allowing for any leading space. For example, with a
+                        // name whose '<' is at index 2 and whose placeholder is 1 character long,
+                        // inserted after a space, the selection begins at selstart + 3 and covers
+                        // 3 characters.
+                        txtExpression.Select(selstart + strFunction.Length - oStrFun.Name.Length + nIndexL, sIfContent.Length+2);
                         txtExpression.Focus();
                     }
                 }
