@@ -391,6 +391,7 @@ namespace UI.Template
 
             if (sender.CurrentStepIndex == 3)
             {
+                m_ilExcelDefItemList.Clear();
                 if (rbtnNew.Checked)
                 {
                     string tableName = txtNewTableName.Text.Trim();
@@ -511,9 +512,9 @@ namespace UI.Template
             }
             if (row.Index == 2)
             {
-                // A check box cell that was never touched holds null, which means not required;
-                // any other value sets NotNull.
-                if (row.Cells[3].Value == null)
+                // A check box cell that was never touched holds null, which means not required, as
+                // does an unticked false; any other value sets NotNull.
+                if (row.Cells[3].Value == null || !Convert.ToBoolean(row.Cells[3].Value))
                 {
                     item.NotNull = false;
                 }
@@ -667,8 +668,8 @@ namespace UI.Template
                 item.ExtendStyle = (enumExtendStyle)Convert.ToInt32(chkDown1.Checked == true ? 1 : 0);
             }
 
-            // A null required cell means not required; any other value sets NotNull.
-            if (row.Cells[3].Value == null)
+            // A null or false required cell means not required; any other value sets NotNull.
+            if (row.Cells[3].Value == null || !Convert.ToBoolean(row.Cells[3].Value))
             {
                 item.NotNull = false;
             }
@@ -736,7 +737,7 @@ namespace UI.Template
                     info.ExcelPositionInfoStyle = enumExcelPositionInfoStyle.cross;
 
 
-                    ExcelTempDefItem item = new ExcelTempDefItem(((string)dgrdView.Rows[iOldItemCount + j].Cells[1].Value).Trim() ,dbinfo, info, iOldItemCount + j);
+                    ExcelTempDefItem item = new ExcelTempDefItem(((string)dgrdView.Rows[iOldItemCount + j].Cells[1].Value).Trim() ,dbinfo, info, iOldItemCount + j + 1);
 
                     item.Sorted = enumSortedOrder.none;
 
@@ -756,7 +757,7 @@ namespace UI.Template
                     }
                     if (iOldItemCount + j == (iOldItemCount + 2))
                     {
-                        if (dgrdView.Rows[iOldItemCount + j].Cells[3].Value == null)
+                        if (dgrdView.Rows[iOldItemCount + j].Cells[3].Value == null || !Convert.ToBoolean(dgrdView.Rows[iOldItemCount + j].Cells[3].Value))
                         {
                             item.NotNull = false;
                         }
@@ -927,13 +928,10 @@ namespace UI.Template
                 {
                     alRealFielda.Add(dataField.DataFieldName);
 
-                    if (!htFieldNameTypeDictionary.ContainsKey(dataField.DataFieldName))
-                    {
-                        // Remembered so that choosing a field name fills the type column through
-                        // frmMultiDefItem_SelectedIndexChanged.
-                        htFieldNameTypeDictionary.Add(dataField.DataFieldName, dataField.DataFieldType.Name);
-
-                    }
+                    // Remembered so that choosing a field name fills the type column through
+                    // frmMultiDefItem_SelectedIndexChanged. The entry is overwritten each time, so
+                    // a field name takes the type from the table currently chosen.
+                    htFieldNameTypeDictionary[dataField.DataFieldName] = dataField.DataFieldType.Name;
                 }
             }
 
@@ -1215,7 +1213,7 @@ namespace UI.Template
                     IList il = m_oEntityUtilitesObject.getDtName();
                     foreach (DAL.Entity.DataTables obj in il)
                     {
-                        if (txtNewTableName.Text == obj.DbDTName)
+                        if (strTableName == obj.DbDTName)
                         {
                             errInfo = "已定义过名为[" + txtNewTableName.Text + "]的数据表，请选择“对应到以下数据表中字段”，或更换一个不存在的表名 ";
                             return errInfo;
@@ -1225,7 +1223,7 @@ namespace UI.Template
                     IList<TemplateDataTable> il2 = m_oHandler.getCurrentExcelTemplate().GetTemplateTables();
                     foreach (TemplateDataTable obj in il2)
                     {
-                        if (txtNewTableName.Text == obj.DataTableName)
+                        if (strTableName == obj.DataTableName)
                         {
                             errInfo = "已定义过名为[" + txtNewTableName.Text + "]的数据表，请选择“对应到以下数据表中字段”，或更换一个不存在的表名 ";
                             return errInfo;
@@ -1266,7 +1264,7 @@ namespace UI.Template
                         }
                         else
                         {
-                            dgrdView.Rows[row1].Cells[1].Value = m_oHandler.getExcelAppWrapper().getRangeValue(oEexcelPosition.SheetName, sAddress_Title);
+                            dgrdView.Rows[row1].Cells[1].Value = ojb == null ? null : ojb.ToString();
                         }
 
                        
@@ -1310,7 +1308,7 @@ namespace UI.Template
                        }
                        else
                        {
-                           dgrdView.Rows[row1].Cells[1].Value = m_oHandler.getExcelAppWrapper().getRangeValue(oEexcelPosition.SheetName, sAddress_Title);
+                           dgrdView.Rows[row1].Cells[1].Value = ojb == null ? null : ojb.ToString();
                        }
 
                     }
@@ -1590,10 +1588,10 @@ namespace UI.Template
             ExcelDefItemConstraintInfo c = null;
             if (strConstrintName != null && strConstrintName != "")
             {
-                // Entries look like "数据规范--name" or "自动编号--name". Splitting on '-' gives ["数据规范",
-                // "", "name"], so the prefix is at index 0 and the name at index 2. Every list
-                // that feeds column 4 must keep this double-dash form.
-                string[] sStrArray = strConstrintName.Split(new char[] { '-' });
+                // Entries look like "数据规范--name" or "自动编号--name". Splitting on '-' into at most
+                // three parts gives ["数据规范", "", "name"], so the prefix is at index 0 and the whole
+                // name at index 2. Every list that feeds column 4 must keep this double-dash form.
+                string[] sStrArray = strConstrintName.Split(new char[] { '-' }, 3);
                 // Called only to load m_oFillStd; the returned list is discarded.
                 getFillStd();//记入填写规范列表值
 
