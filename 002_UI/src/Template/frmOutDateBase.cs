@@ -258,9 +258,6 @@ namespace UI.Template
                             return;
                         }
                     }
-                    //如果要注册的数据源在目录中不存在
-                    if (!flg)
-                        m_oEntityUtilitesObject.saveDataSource(ds);
                     m_dbSession = DALFactory.getInstance().getNewSession();
                     string strSql = "";
                     //sqlServer指定账户
@@ -365,6 +362,9 @@ namespace UI.Template
                             + "@datasrc = '" + SqlLiteral(ds.Dbdatasrc) + "'";
                     }
                     m_dbSession.ExecuteQuery(strSql, false);
+                    //如果要注册的数据源在目录中不存在
+                    if (!flg)
+                        m_oEntityUtilitesObject.saveDataSource(ds);
                 }
                 catch (Exception ex)
                 {
@@ -426,7 +426,8 @@ namespace UI.Template
                     else if (rbtnAssignAccount.Checked == true && cboType.SelectedIndex == 1)
                     {
                         strSql = "exec sp_addlinkedserver @server = '" + SqlLiteral(ds.DbDSName) + "',@srvproduct = 'OLE DB Provider for Jet',"
-                            + "@provider = 'Microsoft.Jet.OLEDB.4.0',@datasrc = '" + SqlLiteral(txtFile.Text) + "',@catalog=''";
+                            + "@provider = 'Microsoft.Jet.OLEDB.4.0',@datasrc = '" + SqlLiteral(txtFile.Text) + "',@catalog=''"
+                            + " EXEC sp_addlinkedsrvlogin   @rmtsrvname='" + SqlLiteral(ds.DbDSName) + "'" + ",@useself='false',@locallogin=null,@rmtuser='" + SqlLiteral(ds.Dbuid) + "'" + ",@rmtpassword='" + SqlLiteral(ds.Dbpwd) + "'";
                     }
                     //ACCESS没有指定账户
                     else if (rbtnAssignAccount.Checked == false && cboType.SelectedIndex == 1)
