@@ -457,6 +457,7 @@ namespace UI.Template
 
             if (sender.CurrentStepIndex == 3)
             {
+                m_ilCreateDefItemList.Clear();
                 // For a new table, step 3 only builds the items. The wizard then moves on to the
                 // finish step, whose Finish button raises the create event.
                 if (rbtnNewtable.Checked)
@@ -640,12 +641,9 @@ namespace UI.Template
                 if(!typeCollection1.Contains(bo.DataFieldName))
                 {
                     typeCollection1.Add(bo.DataFieldName);
-                    // ht is never cleared, so for the life of this form a field name keeps the
-                    // type from the first table that supplied it.
-                    if (!ht.ContainsKey(bo.DataFieldName))
-                    {
-                        ht.Add(bo.DataFieldName, bo.DataFieldType.Name);
-                    }
+                    // The entry is overwritten each time, so a field name takes the type from
+                    // the table currently chosen.
+                    ht[bo.DataFieldName] = bo.DataFieldType.Name;
                 }
             }
 
@@ -1180,8 +1178,9 @@ namespace UI.Template
                 //显示为取消排序
                 aItem.Sorted = enumSortedOrder.slUnSorted;
 
-                // A required cell that was never touched holds null and gives NotNull false.
-                if (oGridRow.Cells[3].Value == null)
+                // A required cell that was never touched holds null, and it or an unticked false gives
+                // NotNull false.
+                if (oGridRow.Cells[3].Value == null || !Convert.ToBoolean(oGridRow.Cells[3].Value))
                 {
                     aItem.NotNull = false;
                 }
@@ -1274,9 +1273,10 @@ namespace UI.Template
             if (strConstrintName != null && strConstrintName != "")
             {
                 // The choice text has the form "数据规范--name" or "自动编号--name". Splitting on '-'
-                // gives the prefix, an empty string and the name, so the name is at index 2. For
-                // example "自动编号--OrderNo" splits into "自动编号", "" and "OrderNo".
-                String[] result = strConstrintName.Split('-');
+                // into at most three parts gives the prefix, an empty string and the whole name, so
+                // the name is at index 2. For example "自动编号--OrderNo" splits into "自动编号", ""
+                // and "OrderNo".
+                String[] result = strConstrintName.Split(new char[] { '-' }, 3);
 
                 // Called only to fill m_oFillStd and m_oIdRules while they are still null; the
                 // returned list is not used.
