@@ -152,6 +152,8 @@ namespace Tests
                 wm.TermiateWorkflow(second);
                 Assert.AreEqual("Abandoned", eu.GetTaskInfoByGuid(open.TaskGuid).TaskStatus);
                 Assert.AreEqual("Terminated", eu.GetWorkflowItemByGuid(second).Status);
+                Assert.ThrowsException<InvalidOperationException>(() => wm.SubmitTask(1, open.TaskGuid, null));
+                Assert.AreEqual("Abandoned", eu.GetTaskInfoByGuid(open.TaskGuid).TaskStatus);
             }
         }
     }

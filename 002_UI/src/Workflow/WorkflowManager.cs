@@ -128,7 +128,7 @@ namespace UI.Workflow
             {
                 throw new InvalidOperationException("要提交的任务不存在！");
             }
-            if (task.TaskStatus == "Completed")
+            if (task.TaskStatus == "Completed" || task.TaskStatus == "Abandoned")
             {
                 throw new InvalidOperationException("不能提交已完成的任务");
             }
@@ -139,14 +139,14 @@ namespace UI.Workflow
                 throw new InvalidOperationException("任务被其他人签出");
             }
 
+            _taskService.SubmitTask(task.Workflow.InstanceId, taskId, data);
+
             task.CompletedBy = uid;
             task.CompletedOn = DateTime.Now;
             task.TaskStatus = "Completed";
-            // The task row is marked Completed before the data reaches the workflow, so if the
-            // service call below throws, the database already shows the task as done.
+            // The task row is marked Completed only after the data reaches the workflow, so if
+            // the service call above throws, the task stays open in the database.
             _entityUtils.UpdateEntity<TaskInfo>(task);
-
-            _taskService.SubmitTask(task.Workflow.InstanceId, taskId, data);
 
             // The manual scheduler runs nothing by itself; without this call the submitted data
             // would sit queued and the workflow would not advance until some later RunWorkflow.
