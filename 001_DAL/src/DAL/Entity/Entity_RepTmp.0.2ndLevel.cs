@@ -16,19 +16,18 @@ public partial class RepTmp
 
            
     /// <summary>
-    /// This is a byte-wise equality test, not an ordering. It returns 1 only when both arrays have
-    /// the same length and equal bytes, otherwise -1, and never 0. A null obj gives -1; pro is read
-    /// without a null check, so it must be set.
+    /// Compares the arrays byte by byte, then by length; equal arrays give 0. A null pro gives 1;
+    /// obj is read without a null check, so it must be set.
     /// </summary>
     public int compareTo(byte [] obj, byte [] pro)
     {
-           if(obj == null || obj.Length != pro.Length) return -1;
-
-           for(int i = 0; i < obj.Length; i++)
+           if(pro == null) return 1;
+           int n = Math.Min(obj.Length, pro.Length);
+           for(int i = 0; i < n; i++)
            {
-               if(obj[i] != pro[i]) return -1;
+               if(obj[i] != pro[i]) return obj[i].CompareTo(pro[i]);
            }
-           return 1;
+           return obj.Length.CompareTo(pro.Length);
     }
 
     public int CompareTo(Object obj)
@@ -68,9 +67,8 @@ public partial class RepTmp
             break; 
                     
             case "DbTempFile":
-            // The other record's bytes are passed first, so a null on that side gives -1 from
-            // compareTo.
-            retValue = DbTempFile == null ? -1 : compareTo(((RepTmp)obj).DbTempFile, DbTempFile); 
+            // A null on the other side gives 1 from compareTo.
+            retValue = DbTempFile == null ? -1 : compareTo(DbTempFile, ((RepTmp)obj).DbTempFile); 
             break; 
                     
             case "DbCreDate":
@@ -170,7 +168,7 @@ public partial class RepTmp
             break; 
         }
 
-        if(SortDirection == SortDirection.Ascending) retValue *= -1;
+        if(SortDirection == SortDirection.Descending) retValue *= -1;
         return retValue;
 
     }

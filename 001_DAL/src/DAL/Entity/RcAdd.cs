@@ -134,21 +134,19 @@ namespace DAL.Entity {
 	    #endregion gets/sets
 
         /// <summary>
-        /// Never returns 0. It returns 1 only when both arrays have the same length and equal
-        /// bytes, and -1 otherwise. Both arguments must be non-null. For example, {1,2} against
-        /// {1,2} gives 1 and {1,2} against {1,3} gives -1, and Ascending then turns these into -1
-        /// and 1.
+        /// Compares the arrays byte by byte, then by length; equal arrays give 0. A null pro gives
+        /// 1; obj must be non-null. For example, {1,2} against {1,2} gives 0 and {1,2} against
+        /// {1,3} gives -1, and Descending then turns -1 into 1.
         /// </summary>
         public int compareTo(byte[] obj, byte[] pro) {
-            if (obj.Length != pro.Length)
-                return -1;
-            else {
-                for (int i = 0; i < obj.Length; i++) {
-                    if (obj[i] != pro[i])
-                        return -1;
-                }
+            if (pro == null)
                 return 1;
+            int n = Math.Min(obj.Length, pro.Length);
+            for (int i = 0; i < n; i++) {
+                if (obj[i] != pro[i])
+                    return obj[i].CompareTo(pro[i]);
             }
+            return obj.Length.CompareTo(pro.Length);
         }
 
         #region IComparable Members
@@ -168,52 +166,51 @@ namespace DAL.Entity {
 			        result = this.Id.CompareTo(((RcAdd)obj).Id);
 			        break;
 		        case "Dbfs":
-			        // A null blob on this instance gives -1 whatever the other record holds. Only
-			        // the other record's blob goes on to the byte comparison, so it must be
-			        // non-null.
+			        // A null blob on this instance gives -1 whatever the other record holds, and a
+			        // null blob on the other record gives 1.
 			        if(this.Dbfs == null)
                         result = -1;
 			        else
-                        result = compareTo(((RcAdd)obj).Dbfs, this.Dbfs);
+                        result = compareTo(this.Dbfs, ((RcAdd)obj).Dbfs);
 			        break;
 		        case "Dbcharts":
 			        if(this.Dbcharts == null)
                         result = -1;
 			        else
-                        result = compareTo(((RcAdd)obj).Dbcharts, this.Dbcharts);
+                        result = compareTo(this.Dbcharts, ((RcAdd)obj).Dbcharts);
 			        break;
 		        case "Dblayout":
 			        if(this.Dblayout == null)
                         result = -1;
 			        else
-                        result = compareTo(((RcAdd)obj).Dblayout, this.Dblayout);
+                        result = compareTo(this.Dblayout, ((RcAdd)obj).Dblayout);
 			        break;
 		        case "DbxlsFile":
 			        if(this.DbxlsFile == null)
                         result = -1;
 			        else
-                        result = compareTo(((RcAdd)obj).DbxlsFile, this.DbxlsFile);
+                        result = compareTo(this.DbxlsFile, ((RcAdd)obj).DbxlsFile);
 			        break;
 		        case "DbhtmlFile":
 			        if(this.DbhtmlFile == null)
                         result = -1;
 			        else
-                        result = compareTo(((RcAdd)obj).DbhtmlFile, this.DbhtmlFile);
+                        result = compareTo(this.DbhtmlFile, ((RcAdd)obj).DbhtmlFile);
 			        break;
 		        case "DbrngSpec":
 			        if(this.DbrngSpec == null)
                         result = -1;
 			        else
-                        result = compareTo(((RcAdd)obj).DbrngSpec, this.DbrngSpec);
+                        result = compareTo(this.DbrngSpec, ((RcAdd)obj).DbrngSpec);
 			        break;
 		        default:
 			        result = this.Id.CompareTo(((RcAdd)obj).Id);
 			        break;
 		    }
 
-		    // Every result is negated when the direction is Ascending, so Ascending gives the
-		    // reverse of the raw comparison and Descending keeps it.
-		    if(SortDirection == System.Web.UI.WebControls.SortDirection.Ascending)
+		    // Every result is negated when the direction is Descending, so Descending gives the
+		    // reverse of the raw comparison and Ascending keeps it.
+		    if(SortDirection == System.Web.UI.WebControls.SortDirection.Descending)
 			    result *= -1;
             
 		    return result;

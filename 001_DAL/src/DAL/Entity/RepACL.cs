@@ -177,7 +177,7 @@ namespace DAL.Entity
                     break;
             } //end switch 
 
-            if (SortDirection == SortDirection.Ascending)
+            if (SortDirection == SortDirection.Descending)
                 result *= -1; //invert 
 
             return result;
