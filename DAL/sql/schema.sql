@@ -1,6 +1,6 @@
 -- Schema of reportdb (PostgreSQL 15 standing in for the SQL Server 2000 the client was written for).
 -- .ci/setup loads it into reportdb as its owner, user report. One table per entity mapping
--- (001_DAL/src/DAL/Entity/*.hbm.xml), the join table userRole, the table idRec that the given SQL
+-- (DAL/src/DAL/Entity/*.hbm.xml), the join table userRole, the table idRec that the given SQL
 -- updates, a few SQL Server functions the given statements call, and a first login user.
 -- Names are unquoted, so PostgreSQL folds them to lower case and the mixed-case names in the
 -- given SQL (repTmps.db_RtId, datatables.db_dtName, ...) match.
