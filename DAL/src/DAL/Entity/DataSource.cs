@@ -171,7 +171,7 @@ namespace DAL.Entity
             switch (SortExpression)
             {
                 case "Id":
-                    compareTo = (Int32)this.Id.CompareTo(((DataSource)obj).Id);
+                    compareTo = this.Id.CompareTo(((DataSource)obj).Id);
                     break;
                 case "DbDSName":
                     // Only Dbuid and Dbpwd have a null guard. For DbDSName, Dbdatasrc, DbDSType
@@ -195,11 +195,11 @@ namespace DAL.Entity
                     break;
                 case "Dbport":
                     // Dbport compares numerically, so 80 orders before 1433.
-                    compareTo = (Int32)this.Dbport.CompareTo(((DataSource)obj).Dbport);
+                    compareTo = this.Dbport.CompareTo(((DataSource)obj).Dbport);
                     break;
                 default:
                     // An unrecognised expression falls back to Id.
-                    compareTo = (Int32)this.Id.CompareTo(((DataSource)obj).Id);
+                    compareTo = this.Id.CompareTo(((DataSource)obj).Id);
                     break;
             }
             if (SortDirection == SortDirection.Descending)
@@ -297,15 +297,15 @@ namespace DAL.Entity
             switch (SortExpression)
             {
                 case "Id":
-                    compareTo = (Int32)Id.CompareTo(((DtDesignAcl)obj).Id);
+                    compareTo = Id.CompareTo(((DtDesignAcl)obj).Id);
                     break;
                 case "DbAuthType":
                     // Int16.CompareTo returns the difference of the two values rather than just
                     // -1, 0 or 1. For example, 5 against 2 gives 3.
-                    compareTo = (Int32)DbAuthType.CompareTo(((DtDesignAcl)obj).DbAuthType);
+                    compareTo = DbAuthType.CompareTo(((DtDesignAcl)obj).DbAuthType);
                     break;
                 default:
-                    compareTo = (Int32)Id.CompareTo(((DtDesignAcl)obj).Id);
+                    compareTo = Id.CompareTo(((DtDesignAcl)obj).Id);
                     break;
             }
             if (SortDirection == SortDirection.Descending)
@@ -595,16 +595,16 @@ namespace DAL.Entity
             switch (SortExpression)
             {
                 case "Id":
-                    compareTo = (Int32)this.Id.CompareTo(((UserJob)obj).Id);
+                    compareTo = this.Id.CompareTo(((UserJob)obj).Id);
                     break;
                 case "DbjobId":
-                    compareTo = (Int32)this.DbjobId.CompareTo(((UserJob)obj).DbjobId);
+                    compareTo = this.DbjobId.CompareTo(((UserJob)obj).DbjobId);
                     break;
                 case "DbUserId":
-                    compareTo = (Int32)this.DbUserId.CompareTo(((UserJob)obj).DbUserId);
+                    compareTo = this.DbUserId.CompareTo(((UserJob)obj).DbUserId);
                     break;
                 default:
-                    compareTo = (Int32)this.Id.CompareTo(((UserJob)obj).Id);
+                    compareTo = this.Id.CompareTo(((UserJob)obj).Id);
                     break;
             }
             if (SortDirection == SortDirection.Descending)

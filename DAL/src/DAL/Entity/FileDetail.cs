@@ -162,7 +162,7 @@ namespace DAL.Entity
             switch (SortExpression)
             {
                 case "Id":
-                    compareTo = (Int32)this.Id.CompareTo(((FileDetail)obj).Id);
+                    compareTo = this.Id.CompareTo(((FileDetail)obj).Id);
                     break;
                 case "Filename":
                     // Filename and Filetype have no null guard, so a null on this side throws
@@ -173,7 +173,7 @@ namespace DAL.Entity
                     compareTo = this.Filetype.CompareTo(((FileDetail)obj).Filetype);
                     break;
                 case "Filesize":
-                    compareTo = (Int32)this.Filesize.CompareTo(((FileDetail)obj).Filesize);
+                    compareTo = this.Filesize.CompareTo(((FileDetail)obj).Filesize);
                     break;
                 case "Filecontent":
                     // A null Filecontent on this side gives -1, and a null on the other side gives 1.
@@ -184,14 +184,14 @@ namespace DAL.Entity
                     compareTo = (null == this.Comment) ? -1 : this.Comment.CompareTo(((FileDetail)obj).Comment);
                     break;
                 case "Uploadtime":
-                    compareTo = (Int32)this.Uploadtime.CompareTo(((FileDetail)obj).Uploadtime);
+                    compareTo = this.Uploadtime.CompareTo(((FileDetail)obj).Uploadtime);
                     break;
                 case "Owner":
-                    compareTo = (Int32)this.Owner.CompareTo(((FileDetail)obj).Owner);
+                    compareTo = this.Owner.CompareTo(((FileDetail)obj).Owner);
                     break;
                 // Repcase has no case, so it falls back to Id like any unknown expression.
                 default:
-                    compareTo = (Int32)this.Id.CompareTo(((FileDetail)obj).Id);
+                    compareTo = this.Id.CompareTo(((FileDetail)obj).Id);
                     break;
             }
             if (SortDirection == System.Web.UI.WebControls.SortDirection.Descending)

@@ -134,7 +134,7 @@ namespace DAL.Entity
             switch (SortExpression)
             {
                 case "Id":
-                    compareTo = (Int32)Id.CompareTo(((RptDirectory)obj).Id);
+                    compareTo = Id.CompareTo(((RptDirectory)obj).Id);
                     break;
                 case "Dbclass":
                     // A null Dbclass on this side yields -1 without looking at obj. A null on
@@ -153,7 +153,7 @@ namespace DAL.Entity
                     compareTo = (null == Dbpath) ? -1 : Dbpath.CompareTo(((RptDirectory)obj).Dbpath);
                     break;
                 default:
-                    compareTo = (Int32)Id.CompareTo(((RptDirectory)obj).Id);
+                    compareTo = Id.CompareTo(((RptDirectory)obj).Id);
                     break;
             }
             if (SortDirection == SortDirection.Descending)
