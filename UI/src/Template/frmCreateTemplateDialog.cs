@@ -137,7 +137,7 @@ namespace UI.Template
         private GroupBox grpIndex;
         private RadioButton radGut;
         private RadioButton radInput;
-        private RadioButton radDefaul;
+        private RadioButton radIndexDefault;
         private CheckBox chkAmend;
         private CheckBox chkConfirm;
         private CheckBox chkProtectWorkSheet;
@@ -861,7 +861,7 @@ namespace UI.Template
         private void frmCreateTemplateDialog_Load(object sender, EventArgs e)
         {
             // With these tabs removed, their controls keep their designer values unless
-            // ShowTemplateInfo sets them; radDefaul, for example, stays checked.
+            // ShowTemplateInfo sets them; radIndexDefault, for example, stays checked.
             tabCl.TabPages.Remove(tabPageAdvance);
             //创建界面中禁用
             tabCl.TabPages.Remove(tabPageIndex);
@@ -1186,8 +1186,8 @@ namespace UI.Template
                 this.dataGridViewIndex.Enabled = true;
             }
             // The grid ends up enabled only when chkLockExpression is checked and neither
-            // radDefaul nor radInput is.
-            if (this.radDefaul.Checked || this.radInput.Checked)
+            // radIndexDefault nor radInput is.
+            if (this.radIndexDefault.Checked || this.radInput.Checked)
             {
                 this.dataGridViewIndex.Enabled = false;
             }
@@ -1794,7 +1794,7 @@ namespace UI.Template
             this.Column3 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.radGut = new System.Windows.Forms.RadioButton();
             this.radInput = new System.Windows.Forms.RadioButton();
-            this.radDefaul = new System.Windows.Forms.RadioButton();
+            this.radIndexDefault = new System.Windows.Forms.RadioButton();
             this.chkAmend = new System.Windows.Forms.CheckBox();
             this.chkConfirm = new System.Windows.Forms.CheckBox();
             this.btnOk = new System.Windows.Forms.Button();
@@ -2742,7 +2742,7 @@ namespace UI.Template
             this.grpIndex.Controls.Add(this.dataGridViewIndex);
             this.grpIndex.Controls.Add(this.radGut);
             this.grpIndex.Controls.Add(this.radInput);
-            this.grpIndex.Controls.Add(this.radDefaul);
+            this.grpIndex.Controls.Add(this.radIndexDefault);
             this.grpIndex.Location = new System.Drawing.Point(37, 75);
             this.grpIndex.Name = "grpIndex";
             this.grpIndex.Size = new System.Drawing.Size(437, 198);
@@ -2817,17 +2817,17 @@ namespace UI.Template
             this.radInput.Text = "输入:";
             this.radInput.UseVisualStyleBackColor = true;
             // 
-            // radDefaul
+            // radIndexDefault
             // 
-            this.radDefaul.AutoSize = true;
-            this.radDefaul.Checked = true;
-            this.radDefaul.Location = new System.Drawing.Point(15, 20);
-            this.radDefaul.Name = "radDefaul";
-            this.radDefaul.Size = new System.Drawing.Size(47, 16);
-            this.radDefaul.TabIndex = 0;
-            this.radDefaul.TabStop = true;
-            this.radDefaul.Text = "默认";
-            this.radDefaul.UseVisualStyleBackColor = true;
+            this.radIndexDefault.AutoSize = true;
+            this.radIndexDefault.Checked = true;
+            this.radIndexDefault.Location = new System.Drawing.Point(15, 20);
+            this.radIndexDefault.Name = "radIndexDefault";
+            this.radIndexDefault.Size = new System.Drawing.Size(47, 16);
+            this.radIndexDefault.TabIndex = 0;
+            this.radIndexDefault.TabStop = true;
+            this.radIndexDefault.Text = "默认";
+            this.radIndexDefault.UseVisualStyleBackColor = true;
             // 
             // chkAmend
             // 
