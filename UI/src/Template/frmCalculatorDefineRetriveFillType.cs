@@ -12,7 +12,6 @@ namespace UI.Template
         private IList<TemplateDataTable> m_oTemplateTables = null;
         private IList<TemplateDataTable> m_oSourceTables = null;
         private IList<ExcelDataCalculatorFillerExpression> m_oFillExpression = null;
-        private int m_iDataFieldTop = 0;
 
         public frmCalculatorDefineRetriveFillType()
         {
@@ -392,10 +391,6 @@ namespace UI.Template
 
         private void dgrdFillExpression_Scroll(object sender, ScrollEventArgs e)
         {
-            if (e.ScrollOrientation == ScrollOrientation.VerticalScroll)
-            {
-                m_iDataFieldTop = e.NewValue;
-            }
             // The combo's position is fixed when the cell is clicked, so any scroll hides it
             // rather than leaving it over the wrong cell.
             cmbDynamic.Visible = false;

@@ -17,7 +17,6 @@ namespace UI.Template
         private bool m_bFieldValueChange = false;// 本定义项是否发生了变化
         private bool m_bInitDone = false;
         private int m_iDataFieldLeft = 0; //-水平滚动条的值
-        private int m_iDataFieldTop = 0; //-垂直滚动条的值
         private int m_iCurrentColumnIndex = 0; //点击的列index
         private int m_iCurrentRowIndex = 0; //点击的行index
         private int m_iCurrentTableRowIndex = 0; //点击的行index
@@ -1001,10 +1000,6 @@ namespace UI.Template
             if (e.ScrollOrientation == ScrollOrientation.HorizontalScroll)
             {
                 m_iDataFieldLeft = e.NewValue;
-            }
-            if (e.ScrollOrientation == ScrollOrientation.VerticalScroll)
-            {
-                m_iDataFieldTop = e.NewValue;
             }
             // A scroll moves the cells under the floating type combo, so it is hidden instead of
             // being left at a stale position.
