@@ -22,11 +22,6 @@ namespace UI.Template
         private String m_ocatalog;          //用来存储数据源中选的数据库
         private IList m_oDataDomains;
         /// <summary>
-        /// Stays true, so the edit path always adds newly checked grants. Stored grants whose
-        /// check mark was removed are collected in m_oRemovedAcls.
-        /// </summary>
-        private bool addDtDesignAcl = true; //用来标记数据表使用权限中是否添加了;
-        /// <summary>
         /// Stored grants that no longer have a check mark, filled by CreateDtDesignAcl in edit mode.
         /// </summary>
         private ArrayList m_oRemovedAcls = new ArrayList();
@@ -383,11 +378,8 @@ namespace UI.Template
                 // before the table itself is updated.
                 if (m_oRemovedAcls.Count != 0)
                 {
-                    if (m_oRemovedAcls != null && m_oRemovedAcls.Count != 0)
-                    {
-                        for (int i = 0; i < m_oRemovedAcls.Count; i++)
-                            m_oEntityUtilitesObject.removeDtDesignAcl((DtDesignAcl)m_oRemovedAcls[i]);
-                    }
+                    for (int i = 0; i < m_oRemovedAcls.Count; i++)
+                        m_oEntityUtilitesObject.removeDtDesignAcl((DtDesignAcl)m_oRemovedAcls[i]);
                 }
                 
                 m_oEntityUtilitesObject.updataDataTable(dt);
@@ -526,7 +518,6 @@ namespace UI.Template
             if (isloadDataTables)
             {
                 int j;
-                if (addDtDesignAcl)
                 {
                     // Keeps only the grants that are not stored yet. The i-- recheck is needed
                     // because Remove shifts the next item into slot i.
@@ -649,7 +640,6 @@ namespace UI.Template
             {
                 
                 //将一个对象中的对象集合中，添加到其他的对象的集合中
-                if (addDtDesignAcl)
                 {
                     for(int i=0;i<all.Count;i++)
                         m_oDataTable.addDtDesignAcl((DtDesignAcl)all[i]);
