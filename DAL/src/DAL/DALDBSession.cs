@@ -585,11 +585,12 @@ namespace DAL
                         tran.Enlist((System.Data.Common.DbCommand)command);
                 }
                 command.CommandText = query;
+                IDataReader records = null;
                 try
                 {
                     try
                     {
-                        IDataReader records = command.ExecuteReader();
+                        records = command.ExecuteReader();
                         while (records.Read())
                         {
                             Hashtable htRecord;
@@ -599,7 +600,7 @@ namespace DAL
                             {
                                 // There is no duplicate-name guard here. A repeated column name
                                 // makes Add throw, and the catch below turns that into a null
-                                // result.
+                                // result after finally closes the reader and rolls back.
                                 htRecord.Add(records.GetName(i), records.GetValue(i));
                             }
                             returnArray.Add(htRecord);
@@ -617,7 +618,10 @@ namespace DAL
                 }
                 finally
                 {
-
+                    if (records != null && !records.IsClosed)
+                        records.Close();
+                    if (bNewTransaction && command.Transaction != null && command.Transaction.Connection != null)
+                        command.Transaction.Rollback();
                 }
                 return returnArray;
             }
