@@ -1289,9 +1289,9 @@ namespace DAL
                 IList oRecordSet = dbSession.ExecuteQueryAndReturnDataSQL(strQuerySQL, false);
                 if (oRecordSet != null && oRecordSet.Count != 0)
                 {
-                    Hashtable ht = (Hashtable)oRecordSet[0];
                     ArrayList ltTemplateIds = new ArrayList();
-                    ltTemplateIds.Add(ht["db_rtid"]);
+                    foreach (Hashtable ht in oRecordSet)
+                        ltTemplateIds.Add(ht["db_rtid"]);
                     return ltTemplateIds;
                 }
                 return null;
@@ -3636,6 +3636,8 @@ namespace DAL
         public IList getTemplateDataByFilter(string strTemplateId,IList listIds, int iFirstResult,int iMaxCount)
         {
             DALDBSession dbSession = m_dbSession;
+            if (listIds.Count == 0)
+                return new ArrayList();
             StringBuilder sb = new StringBuilder();
             for (int i = 0; i < listIds.Count - 1; i++)
             {
