@@ -218,8 +218,7 @@ public class DataDomain : IComparable
 		{
 			case "Id" : goto default;
 			case "DbDomainName" :
-				// Requires DbDomainName to be non-null on this instance.
-				returnValue = DbDomainName.CompareTo((obj as DataDomain).DbDomainName);
+				returnValue = string.Compare(DbDomainName, (obj as DataDomain).DbDomainName);
 				break;
 			case "DbBaseType" :
 				returnValue = DbBaseType.CompareTo((obj as DataDomain).DbBaseType);
@@ -242,8 +241,7 @@ public class DataDomain : IComparable
 				returnValue = DbRemark != null ? DbRemark.CompareTo((obj as DataDomain).DbRemark) : -1;
 				break;
 			case "DbInnerType" :
-				// Requires DbInnerType to be non-null on this instance.
-				returnValue = DbInnerType.CompareTo((obj as DataDomain).DbInnerType);
+				returnValue = string.Compare(DbInnerType, (obj as DataDomain).DbInnerType);
 				break;
 			case "DbMatchPattern" :
 				returnValue = DbMatchPattern != null ? DbMatchPattern.CompareTo((obj as DataDomain).DbMatchPattern) : -1;
