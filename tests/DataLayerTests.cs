@@ -45,6 +45,19 @@ namespace Tests
             Assert.AreEqual(1, Eu.getRepTempById(report.Id + ".1").Count);
             Assert.IsTrue(Eu.getCurVerByTemplateId(report.Id + ".1"));
             Assert.IsFalse(Eu.getCurVerByTemplateId(report.Id + ".2"));
+            Assert.AreEqual(0, Eu.getTemplateDataByFilter(report.Id + ".1", new ArrayList(), 0, 10).Count);
+            // Every template that uses a table is listed.
+            DataTables table = new DataTables();
+            table.DbDTName = "共用表";
+            Eu.SaveEntity<DataTables>(table);
+            foreach (string strRtId in new string[] { report.Id + ".1", "共用.1" })
+            {
+                RTTS rtts = new RTTS();
+                rtts.DbDTId = table.Id;
+                rtts.DbRtId = strRtId;
+                Eu.SaveEntity<RTTS>(rtts);
+            }
+            Assert.AreEqual(2, Eu.getTemplateIDListByTableName("共用表").Count);
         }
 
         [TestMethod]
@@ -152,6 +165,8 @@ namespace Tests
             // A failed query leaves no transaction open, so the next one runs.
             Assert.ThrowsException<Npgsql.PostgresException>(() => session.ExecuteQueryAndReturnDataSQL("select no_such_column from reports", strDb));
             Assert.AreEqual(5, session.ExecuteQueryAndReturnDataSQL("select db_repName from reports where db_repName like '分页%'", strDb).Count);
+            Assert.IsNull(session.ExecuteQueryAndReturnDataSQL("select no_such_column from reports", true));
+            Assert.AreEqual(5, session.ExecuteQueryAndReturnDataSQL("select db_repName from reports where db_repName like '分页%'", true).Count);
         }
 
         [TestMethod]
@@ -190,6 +205,13 @@ namespace Tests
             list.Sort();
             Assert.AreSame(a, list[0]);
             Report.SortExpression = "Id";
+            // A domain without a name sorts first instead of stopping the sort.
+            DataDomain named = new DataDomain(); named.DbDomainName = "a";
+            List<DataDomain> domains = new List<DataDomain>(new DataDomain[] { new DataDomain(), named });
+            DataDomain.SortExpression = "DbDomainName";
+            domains.Sort();
+            Assert.AreSame(named, domains[1]);
+            DataDomain.SortExpression = "Id";
         }
     }
 }
