@@ -166,6 +166,8 @@ namespace UI.Template
             // Windows 窗体设计器支持所必需的
             //
             InitializeComponent();
+            // A new template starts on the first period, which ShowTemplateInfo replaces when editing.
+            cboTime.SelectedIndex = 0;
         }
 
         /// <summary>
