@@ -297,6 +297,12 @@ namespace UI.Template
                     MessageBox.Show("请选择标题模式", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     args.Cancel = true;
                 }
+                else if (buttonFlag == enumExcelPositionInfoStyle.cross && (txbUp2.Text.Trim() == "" || txbLeft2.Text.Trim() == ""))
+                {
+                    // The cross style builds its title addresses from both counts.
+                    MessageBox.Show("请输入标题行数和列数", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    args.Cancel = true;
+                }
                 else
                 {
                     // Leaving step 1 refills both table lists for the chosen style and resets the
