@@ -14,7 +14,7 @@ using Utilities;
 namespace Tests
 {
     /// <summary>
-    /// The client: UIManager's dispatch, the login check (under Xvfb) and WorkflowManager's task rules.
+    /// The client: UIManager's dispatch, the login check and template dialogs (under Xvfb) and WorkflowManager's task rules.
     /// </summary>
     [TestClass]
     public class ClientTests
@@ -52,6 +52,14 @@ namespace Tests
         {
             form.Controls["txtLogin"].Text = strLogin;
             form.Controls["txtPassword"].Text = strPassword;
+            return CloseMessages(form, ((Button)form.Controls["btnOk"]).PerformClick);
+        }
+
+        /// <summary>
+        /// Runs action, closing any message box it shows over form; returns the message count.
+        /// </summary>
+        private static int CloseMessages(Form form, Action action)
+        {
             int iMessages = 0;
             using (Timer timer = new Timer())
             {
@@ -69,9 +77,41 @@ namespace Tests
                     }
                 };
                 timer.Start();
-                ((Button)form.Controls["btnOk"]).PerformClick();
+                action();
             }
             return iMessages;
+        }
+
+        private static T Field<T>(object o, string strName)
+        {
+            return (T)o.GetType().GetField(strName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        [TestMethod]
+        public void TemplateDialogsHandleAnUnsetPeriodAndAnEmptyTitleCount()
+        {
+            // A ledger template made without picking a period gets the first one, not -1.
+            using (UI.Template.frmCreateTemplateDialog dialog = new UI.Template.frmCreateTemplateDialog(true))
+            {
+                Field<RadioButton>(dialog, "radStat").Checked = true;
+                BO.Template.ExcelTemplate template = (BO.Template.ExcelTemplate)dialog.GetType()
+                    .GetMethod("CreateTempalte", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, null);
+                Assert.AreEqual(BO.Template.enumStatPeriod.ENUM_STAT_PERIOD_OFFTEN, template.TemplateType.StatPeriod);
+            }
+            // The cross style stays on step 1, with a message, while a title count is empty.
+            using (UI.Template.frmMultiDefItem wizard = new UI.Template.frmMultiDefItem(null, new BO.Template.ExcelPositionInfo("Sheet1", "C3:E6")))
+            {
+                wizard.GetType().GetField("buttonFlag", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .SetValue(wizard, BO.Template.enumExcelPositionInfoStyle.cross);
+                Field<TextBox>(wizard, "txbUp2").Text = "";
+                WizardBase.WizardControl control = Field<WizardBase.WizardControl>(wizard, "wizardMultiDefItem");
+                control.CurrentStepIndex = 1;
+                WizardBase.WizardNextButtonClickEventArgs args = new WizardBase.WizardNextButtonClickEventArgs();
+                wizard.Show();
+                Assert.AreEqual(1, CloseMessages(wizard, () => wizard.GetType().GetMethod("wizardMultiDefItem_NextButtonClick",
+                    BindingFlags.NonPublic | BindingFlags.Instance).Invoke(wizard, new object[] { control, args })));
+                Assert.IsTrue(args.Cancel);
+            }
         }
 
         [TestMethod]
